@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Does the host's part for the tests: each test starts from an empty scene, empty PlayerPrefs and
+/// an English system, and builds the scripts with the objects they refer to.
+/// </summary>
+public abstract class Host
+{
+    protected Host()
+    {
+        UnityPlayer.Reset();
+        CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+    }
+
+    /// <summary>
+    /// A scene object named after the script, holding it; its unset public fields get new objects,
+    /// its arrays, lists and grids are filled, then the object is activated (Awake) when asked.
+    /// </summary>
+    public static T Build<T>(bool active = true) where T : MonoBehaviour, new()
+    {
+        GameObject gameObject = Thing(typeof(T).Name);
+        gameObject.SetActive(false);
+        T script = gameObject.AddComponent<T>();
+        foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+            field.SetValue(script, Fill(field.FieldType, field.GetValue(script), field.Name));
+        gameObject.SetActive(active);
+        return script;
+    }
+
+    /// <summary>A scene object with the components that the scripts look up on the objects they hold.</summary>
+    public static GameObject Thing(string name, string tag = "Untagged")
+    {
+        GameObject gameObject = new GameObject(name) { tag = tag };
+        gameObject.AddComponent<Animator>();
+        gameObject.AddComponent<Text>();
+        gameObject.AddComponent<Image>();
+        gameObject.AddComponent<Shadow>();
+        gameObject.AddComponent<Rigidbody2D>();
+        gameObject.AddComponent<Collider2D>();
+        return gameObject;
+    }
+
+    public static Button Button(string name)
+    {
+        return Thing(name).AddComponent<Button>();
+    }
+
+    /// <summary>The panel that a script opened from the prefab built for T.</summary>
+    public static T Opened<T>()
+    {
+        GameObject panel = GameObject.Find(typeof(T).Name + "(Clone)");
+        return panel == null ? default(T) : panel.GetComponent<T>();
+    }
+
+    /// <summary>Scene 0: the canvas, the points text, the mode picker and the disabled menu with its panel prefabs.</summary>
+    public static ALoad Menu()
+    {
+        new GameObject("Canvas");
+        Thing("TotalPoints1");
+        AMenu menu = Build<AMenu>(false);
+        menu.gameObject.name = "MenuPanel";
+        menu.enabled = false;
+        menu.level_solo_panel = Build<ALevelSolo>(false).gameObject;
+        menu.level_multi_panel = Build<ALevelMulti>(false).gameObject;
+        AHeros heros = Build<AHeros>(false);
+        AHeros_Uprade upgrade = Build<AHeros_Uprade>(false);
+        upgrade.five_star_panel = Build<A5StarsPanel>(false).gameObject;
+        heros.upgrade_heros_panel = upgrade.gameObject;
+        menu.heros_panel = heros.gameObject;
+        menu.stats_panel = Build<AStatsScore>(false).gameObject;
+        menu.options_panel = Build<AOptions>(false).gameObject;
+        menu.end_panel = Build<AEnd>(false).gameObject;
+        menu.gameObject.SetActive(true);
+        ALoad load = Build<ALoad>();
+        load.menu_panel = menu.gameObject;
+        return load;
+    }
+
+    static object Fill(Type type, object value, string name)
+    {
+        if (type == typeof(ArrayLayout))
+        {
+            ArrayLayout layout = new ArrayLayout();
+            for (int k = 0; k < 12; k++) layout.rows[k].row = (Sprite[])Fill(typeof(Sprite[]), new Sprite[4], "hero" + (k + 1) + "_");
+            return layout;
+        }
+        if (type == typeof(ArrayLayoutImage))
+        {
+            ArrayLayoutImage layout = new ArrayLayoutImage();
+            for (int k = 0; k < 12; k++) layout.rows[k].row = (Image[])Fill(typeof(Image[]), new Image[3], "star" + (k + 1) + "_");
+            return layout;
+        }
+        if (value is Array array)
+        {
+            for (int i = 0; i < array.Length; i++)
+                if (array.GetValue(i) == null) array.SetValue(Make(type.GetElementType(), name + i), i);
+            return array;
+        }
+        if (value is List<Sprite> list)
+        {
+            while (list.Count < 6) list.Add(new Sprite(name + list.Count));
+            return list;
+        }
+        return value ?? Make(type, name);
+    }
+
+    static object Make(Type type, string name)
+    {
+        if (type == typeof(Sprite)) return new Sprite(name);
+        if (type == typeof(GameObject)) return Thing(name);
+        if (!typeof(Component).IsAssignableFrom(type)) return null;
+        GameObject gameObject = Thing(name);
+        object found = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(gameObject, null);
+        return found ?? typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(gameObject, null);
+    }
+}
