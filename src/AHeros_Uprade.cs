@@ -159,6 +159,7 @@ public class AHeros_Uprade : MonoBehaviour {
         if(z == 3){
             ShowRewardedAd();
         }else{
+            Instant(five_star_panel);
         }
 	}
 		

@@ -84,6 +84,25 @@ public abstract class Host
         return load;
     }
 
+    /// <summary>Scene 0 played up to the menu's start in the mode chosen.</summary>
+    public static AMenu StartMenu(bool solo)
+    {
+        ALoad load = Menu();
+        UnityPlayer.Frame();
+        if (solo) load.SoloMode(); else load.MultiMode();
+        UnityPlayer.Frame();
+        return GameObject.Find("MenuPanel").GetComponent<AMenu>();
+    }
+
+    /// <summary>A saved progress: unlocked levels, hero stars and caps, one digit a level, and no record.</summary>
+    public static void Save(string unlock, string stars = "000000000000", string caps = "000000000000")
+    {
+        PlayerPrefs.SetString("lvl_unblock", unlock);
+        PlayerPrefs.SetString("heros_lvl_update", stars);
+        PlayerPrefs.SetString("heros_lvl_max", caps);
+        for (int k = 1; k <= 12; k++) PlayerPrefs.SetString("score" + k, "0000.0000");
+    }
+
     static object Fill(Type type, object value, string name)
     {
         if (type == typeof(ArrayLayout))
