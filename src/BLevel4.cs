@@ -127,8 +127,8 @@ public class BLevel4 : MonoBehaviour       // Gestion du temps + animation
         float clamp = (Mathf.Round((end_time - Time.time) * 100f) / 100f);
         //score = temps total - temps de fin
         float score = 10 - Mathf.Abs(clamp);
-        // Score is the whole seconds away from zero, either side; e.g. -1.7 gives 1.
-        score4 = (int)(Mathf.Abs(clamp));
+        // Score is 1000 less the hundredths away from zero, either side; e.g. -1.7 gives 830.
+        score4 = (int)(score * 100);
         time.text = value;
     }
     //Sortie du chronomètre

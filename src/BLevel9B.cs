@@ -5,8 +5,7 @@ using UnityEngine;
 public class BLevel9B : MonoBehaviour
 {
     /// <summary>
-    /// Taps count only while the game runs. At level 3 nothing matches, so taps neither score nor
-    /// destroy.
+    /// Taps count only while the game runs. Level 3 scores as level 2.
     /// </summary>
     private void OnMouseDown()
     {
@@ -27,7 +26,7 @@ public class BLevel9B : MonoBehaviour
                         Destroy(gameObject);
                     }
 
-                    if (BLevel9.lvl == 2)
+                    if (BLevel9.lvl >= 2)
                     {
                         BLevel9.theScore();
                         Destroy(gameObject);
@@ -51,7 +50,7 @@ public class BLevel9B : MonoBehaviour
                         Destroy(gameObject);
                     }
 
-                    if (BLevel9.lvl == 2)
+                    if (BLevel9.lvl >= 2)
                     {
                         BLevel9.score9 = BLevel9.score9 + 6;
                         BLevel9.theScore();
@@ -74,7 +73,7 @@ public class BLevel9B : MonoBehaviour
                         Destroy(gameObject);
                     }
 
-                    if (BLevel9.lvl == 2)
+                    if (BLevel9.lvl >= 2)
                     {
                         BLevel9.score9 = BLevel9.score9 + 9;
                         BLevel9.theScore();

@@ -18,6 +18,7 @@ public abstract class Host
     {
         UnityPlayer.Reset();
         CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
     }
 
     /// <summary>
@@ -101,6 +102,44 @@ public abstract class Host
         PlayerPrefs.SetString("heros_lvl_update", stars);
         PlayerPrefs.SetString("heros_lvl_max", caps);
         for (int k = 1; k <= 12; k++) PlayerPrefs.SetString("score" + k, "0000.0000");
+    }
+
+    /// <summary>Saves the hero stars of one level, the others at 0.</summary>
+    public static void Stars(int level, int stars)
+    {
+        PlayerPrefs.SetString("heros_lvl_update", "000000000000".Remove(level - 1, 1).Insert(level - 1, stars.ToString()));
+    }
+
+    /// <summary>Delivers a trigger contact with a new object of that tag, as the host does.</summary>
+    public static GameObject Hit(GameObject target, string tag, int layer = 0)
+    {
+        GameObject other = Thing("Other", tag);
+        other.layer = layer;
+        target.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
+        return other;
+    }
+
+    /// <summary>How many active objects bear the name; they are renamed as they are counted.</summary>
+    public static int Count(string name)
+    {
+        int count = 0;
+        for (GameObject found; (found = GameObject.Find(name)) != null; count++) found.name = "Counted";
+        return count;
+    }
+
+    /// <summary>Plays frames and notes, in order, each circle that lights up (grows) among them.</summary>
+    public static List<int> Lit(GameObject[] circles, float seconds)
+    {
+        List<int> lit = new List<int>();
+        int before = -1;
+        for (int frame = 0; frame < seconds * 60; frame++)
+        {
+            UnityPlayer.Frame();
+            int now = Array.FindIndex(circles, c => c.transform.localScale.x > 1.1f);
+            if (now >= 0 && before < 0) lit.Add(now);
+            before = now;
+        }
+        return lit;
     }
 
     static object Fill(Type type, object value, string name)
