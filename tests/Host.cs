@@ -127,6 +127,22 @@ public abstract class Host
         return count;
     }
 
+    /// <summary>Whether the starter panel is back, playing its end animation.</summary>
+    public static bool Ended(GameObject starter)
+    {
+        return starter.activeSelf && starter.GetComponent<Animator>().triggers.Contains("end");
+    }
+
+    /// <summary>The end animation's last event: the result handed over and the menu loaded.</summary>
+    public static void BackToMenu(Action changeScene, int result)
+    {
+        ZGameManager.score_level = -1;
+        changeScene();
+        UnityPlayer.Frame();
+        Assert.Equal(0, UnityPlayer.loadedScene);
+        Assert.Equal(result, ZGameManager.score_level);
+    }
+
     /// <summary>Plays frames and notes, in order, each circle that lights up (grows) among them.</summary>
     public static List<int> Lit(GameObject[] circles, float seconds)
     {

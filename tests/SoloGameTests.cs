@@ -6,19 +6,6 @@ using Xunit;
 
 public class SoloGameTests : Host
 {
-    static bool Ended(GameObject starter)
-    {
-        return starter.activeSelf && starter.GetComponent<Animator>().triggers.Contains("end");
-    }
-
-    static void BackToMenu(Action changeScene, int score)
-    {
-        changeScene();
-        UnityPlayer.Frame();
-        Assert.Equal(0, UnityPlayer.loadedScene);
-        Assert.Equal(score, ZGameManager.score_level);
-    }
-
     static BLevel3B Tractor(int stars)
     {
         Stars(3, stars);
