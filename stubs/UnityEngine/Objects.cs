@@ -58,7 +58,7 @@ namespace UnityEngine
             T component = new T();
             component.gameObject = this;
             components.Add(component);
-            if (active) component.Awake();
+            if (active) component.Wake();
             return component;
         }
 
@@ -73,7 +73,7 @@ namespace UnityEngine
         {
             active = value;
             if (value)
-                foreach (Component component in components.ToArray()) component.Awake();
+                foreach (Component component in components.ToArray()) component.Wake();
         }
 
         public static GameObject Find(string name)
@@ -101,7 +101,7 @@ namespace UnityEngine
             clone.layer = layer;
             clone.components.Clear();
             foreach (Component component in components) clone.components.Add(component.CopyFor(clone));
-            foreach (Component component in clone.components.ToArray()) component.Awake();
+            foreach (Component component in clone.components.ToArray()) component.Wake();
             return clone;
         }
     }
@@ -126,7 +126,7 @@ namespace UnityEngine
             return copy;
         }
 
-        internal void Awake()
+        internal void Wake()
         {
             if (awoken) return;
             awoken = true;

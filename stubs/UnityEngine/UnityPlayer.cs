@@ -114,7 +114,7 @@ namespace UnityEngine
         internal static void Resume(Routine routine)
         {
             routines.Remove(routine);
-            if (routine.owner.gameObject.destroyed || !routine.steps.MoveNext()) return;
+            if (!routine.steps.MoveNext()) return;
             WaitForSeconds wait = routine.steps.Current as WaitForSeconds;
             routine.at = now + (wait == null ? 0 : wait.seconds);
             routine.frame = frameCount + 1;
@@ -123,7 +123,7 @@ namespace UnityEngine
 
         static bool Due(Routine routine)
         {
-            return !routine.owner.gameObject.destroyed && frameCount >= routine.frame && now + 1e-6 >= routine.at;
+            return frameCount >= routine.frame && now + 1e-6 >= routine.at;
         }
 
         static List<MonoBehaviour> Behaviours()
