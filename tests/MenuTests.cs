@@ -101,18 +101,24 @@ public class MenuTests : Host
         Assert.Equal(level + 12, UnityPlayer.loadedScene);
     }
 
+    /// <summary>The menu started back from a game of that level, with its result, until the end panel has run.</summary>
+    static AEnd EndPanel(int level, int played, int result)
+    {
+        AMenu.levelInt = level;
+        ZGameManager.level_played = played;
+        ZGameManager.score_level = result;
+        StartMenu(played <= 12);
+        UnityPlayer.Run(0.1f);
+        return Opened<AEnd>();
+    }
+
     /// <summary>Back from solo level 7 with a score of 100: 800 points, hero 7 capped at 2, level 2 unlocked.</summary>
     [Fact]
     public void TheEndPanelAfterASoloGameSavesTheRecordRaisesTheHeroAndUnlocksLevels()
     {
         Save("100000100000");
         PlayerPrefs.SetString("score1", "0003.0100");
-        AMenu.levelInt = 7;
-        ZGameManager.level_played = 7;
-        ZGameManager.score_level = 100;
-        StartMenu(true);
-        UnityPlayer.Run(0.1f);
-        AEnd end = Opened<AEnd>();
+        AEnd end = EndPanel(7, 7, 100);
 
         Assert.Equal("800 points", end.nombre.text);
         Assert.Equal("SCORE : 100", end.score.text);
@@ -130,14 +136,10 @@ public class MenuTests : Host
     {
         Save("100000000000", "000000000000", "300000000000");
         PlayerPrefs.SetString("score1", "0090.0654");
-        AMenu.levelInt = 1;
-        ZGameManager.level_played = 1;
-        ZGameManager.score_level = 60;
-        StartMenu(true);
-        UnityPlayer.Run(0.1f);
+        AEnd end = EndPanel(1, 1, 60);
 
         Assert.Equal("0090.0654", PlayerPrefs.GetString("score1"));
-        Assert.Equal("Record : 654 points", Opened<AEnd>().record_points.text);
+        Assert.Equal("Record : 654 points", end.record_points.text);
         Assert.Equal("300000000000", PlayerPrefs.GetString("heros_lvl_max"));
     }
 
@@ -149,12 +151,7 @@ public class MenuTests : Host
     public void PointsFollowEachLevelsFormula(int level, int score, int points)
     {
         Save("111111111111");
-        AMenu.levelInt = level;
-        ZGameManager.level_played = level;
-        ZGameManager.score_level = score;
-        StartMenu(true);
-        UnityPlayer.Frame();
-        Assert.Equal(points + " points", Opened<AEnd>().nombre.text);
+        Assert.Equal(points + " points", EndPanel(level, level, score).nombre.text);
     }
 
     [Theory]
@@ -164,12 +161,7 @@ public class MenuTests : Host
     public void TheEndPanelAfterATwoPlayerGameShowsTheResult(int result, string text)
     {
         Save("111111111111");
-        AMenu.levelInt = 2;
-        ZGameManager.level_played = 14;
-        ZGameManager.score_level = result;
-        StartMenu(false);
-        UnityPlayer.Frame();
-        AEnd end = Opened<AEnd>();
+        AEnd end = EndPanel(2, 14, result);
         Assert.Equal(text, end.score.text);
         Assert.Equal("MULTI", end.points.text);
     }
