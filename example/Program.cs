@@ -32,7 +32,7 @@ public static class Program
         Console.WriteLine("Level 8: " + panel.description.text);
         panel.Destroy();
         panel = OpenLevel(7);
-        Console.WriteLine("Level 7, record " + panel.record.text);
+        Console.WriteLine("Level 7, record " + panel.record.text + ", Play shown: " + panel.play_button.activeSelf);
         panel.Play();
         UnityPlayer.Frame();
 
@@ -92,31 +92,31 @@ public static class Program
         load.menu_panel = menuPanel;
 
         ALevelSolo level = Prefab<ALevelSolo>("LevelSoloPanel");
-        level.record = Add<Text>("Record");
-        level.description = Add<Text>("Description");
-        level.record_text = Add<Text>("RecordText");
-        level.herosImage = Add<Image>("Hero");
-        level.levelImage = Add<Image>("LevelImage");
-        level.panel_image = Add<Image>("Panel");
-        level.croix_image = Add<Image>("Cross");
-        level.play_image = Add<Image>("PlayImage");
-        level.play_button = new GameObject("Play");
+        level.record = Add<Text>("Record", level);
+        level.description = Add<Text>("Description", level);
+        level.record_text = Add<Text>("RecordText", level);
+        level.herosImage = Add<Image>("Hero", level);
+        level.levelImage = Add<Image>("LevelImage", level);
+        level.panel_image = Add<Image>("Panel", level);
+        level.croix_image = Add<Image>("Cross", level);
+        level.play_image = Add<Image>("PlayImage", level);
+        level.play_button = Add<Button>("Play", level).gameObject;
         level.herosSprites = new ArrayLayout();
         for (int k = 0; k < 12; k++) level.herosSprites.rows[k].row = new Sprite[4];
         menu.level_solo_panel = level.gameObject;
 
         AEnd end = Prefab<AEnd>("EndPanel");
-        end.record_points = Add<Text>("RecordPoints");
-        end.score = Add<Text>("Score");
-        end.points = Add<Text>("Points");
-        end.record_score = Add<Text>("RecordScore");
-        end.level_number_text = Add<Text>("LevelNumber");
-        end.record_text = Add<Text>("RecordText");
-        end.nombre = Add<Text>("Number");
-        end.levelImage = Add<Image>("LevelImage");
-        end.panel_image = Add<Image>("Panel");
-        end.croix_image = Add<Image>("Cross");
-        end.play_image = Add<Image>("PlayImage");
+        end.record_points = Add<Text>("RecordPoints", end);
+        end.score = Add<Text>("Score", end);
+        end.points = Add<Text>("Points", end);
+        end.record_score = Add<Text>("RecordScore", end);
+        end.level_number_text = Add<Text>("LevelNumber", end);
+        end.record_text = Add<Text>("RecordText", end);
+        end.nombre = Add<Text>("Number", end);
+        end.levelImage = Add<Image>("LevelImage", end);
+        end.panel_image = Add<Image>("Panel", end);
+        end.croix_image = Add<Image>("Cross", end);
+        end.play_image = Add<Image>("PlayImage", end);
         menu.end_panel = end.gameObject;
     }
 
@@ -140,6 +140,14 @@ public static class Program
     static T Add<T>(string name) where T : Component, new()
     {
         return new GameObject(name).AddComponent<T>();
+    }
+
+    /// <summary>A part of a panel, below it.</summary>
+    static T Add<T>(string name, Component panel) where T : Component, new()
+    {
+        T part = Add<T>(name);
+        part.transform.SetParent(panel.transform, false);
+        return part;
     }
 
     /// <summary>The host keeps its prefabs inactive.</summary>

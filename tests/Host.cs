@@ -22,8 +22,8 @@ public abstract class Host
     }
 
     /// <summary>
-    /// A scene object named after the script, holding it; its unset public fields get new objects,
-    /// its arrays, lists and grids are filled, then the object is activated (Awake) when asked.
+    /// A scene object named after the script, holding it; its unset public fields get new objects
+    /// below it, its arrays, lists and grids are filled, then the object is activated (Awake) when asked.
     /// </summary>
     public static T Build<T>(bool active = true) where T : MonoBehaviour, new()
     {
@@ -31,7 +31,7 @@ public abstract class Host
         gameObject.SetActive(false);
         T script = gameObject.AddComponent<T>();
         foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-            field.SetValue(script, Fill(field.FieldType, field.GetValue(script), field.Name));
+            field.SetValue(script, Fill(field.FieldType, field.GetValue(script), field.Name, gameObject.transform));
         gameObject.SetActive(active);
         return script;
     }
@@ -158,24 +158,24 @@ public abstract class Host
         return lit;
     }
 
-    static object Fill(Type type, object value, string name)
+    static object Fill(Type type, object value, string name, Transform parent)
     {
         if (type == typeof(ArrayLayout))
         {
             ArrayLayout layout = new ArrayLayout();
-            for (int k = 0; k < 12; k++) layout.rows[k].row = (Sprite[])Fill(typeof(Sprite[]), new Sprite[4], "hero" + (k + 1) + "_");
+            for (int k = 0; k < 12; k++) layout.rows[k].row = (Sprite[])Fill(typeof(Sprite[]), new Sprite[4], "hero" + (k + 1) + "_", parent);
             return layout;
         }
         if (type == typeof(ArrayLayoutImage))
         {
             ArrayLayoutImage layout = new ArrayLayoutImage();
-            for (int k = 0; k < 12; k++) layout.rows[k].row = (Image[])Fill(typeof(Image[]), new Image[3], "star" + (k + 1) + "_");
+            for (int k = 0; k < 12; k++) layout.rows[k].row = (Image[])Fill(typeof(Image[]), new Image[3], "star" + (k + 1) + "_", parent);
             return layout;
         }
         if (value is Array array)
         {
             for (int i = 0; i < array.Length; i++)
-                if (array.GetValue(i) == null) array.SetValue(Make(type.GetElementType(), name + i), i);
+                if (array.GetValue(i) == null) array.SetValue(Make(type.GetElementType(), name + i, parent), i);
             return array;
         }
         if (value is List<Sprite> list)
@@ -183,15 +183,16 @@ public abstract class Host
             while (list.Count < 6) list.Add(new Sprite(name + list.Count));
             return list;
         }
-        return value ?? Make(type, name);
+        return value ?? Make(type, name, parent);
     }
 
-    static object Make(Type type, string name)
+    static object Make(Type type, string name, Transform parent)
     {
         if (type == typeof(Sprite)) return new Sprite(name);
-        if (type == typeof(GameObject)) return Thing(name);
-        if (!typeof(Component).IsAssignableFrom(type)) return null;
+        if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return null;
         GameObject gameObject = Thing(name);
+        gameObject.transform.SetParent(parent, false);
+        if (type == typeof(GameObject)) return gameObject;
         object found = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(gameObject, null);
         return found ?? typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(gameObject, null);
     }

@@ -69,10 +69,11 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void ALockedSoloLevelShowsThePointsItNeedsAndNoPlay()
+    public void ALockedSoloLevelShowsThePointsItNeedsAndNoPlayAndTheNextPanelItsOwnState()
     {
         ZGameManager.level_played = 0;
-        StartMenu(true).LevelPanel(Button("5"));
+        AMenu menu = StartMenu(true);
+        menu.LevelPanel(Button("5"));
         UnityPlayer.Frame();
         ALevelSolo panel = Opened<ALevelSolo>();
 
@@ -80,6 +81,13 @@ public class MenuTests : Host
         Assert.Contains("<b>4400</b>", panel.description.text);
         Assert.False(panel.play_button.activeSelf);
         Assert.Equal("0", panel.record.text);
+        panel.Destroy();
+        UnityPlayer.Frame();
+        menu.LevelPanel(Button("1"));
+        UnityPlayer.Frame();
+        panel = Opened<ALevelSolo>();
+        Assert.True(panel.play_button.activeSelf);
+        Assert.NotEqual(49, panel.description.fontSize);
     }
 
     [Theory]
@@ -90,12 +98,18 @@ public class MenuTests : Host
     {
         ZGameManager.level_played = 0;
         Save(unlock);
-        StartMenu(false).LevelPanel(Button(level.ToString()));
+        AMenu menu = StartMenu(false);
+        menu.LevelPanel(Button("6"));
+        UnityPlayer.Frame();
+        Opened<ALevelMulti>().Destroy();
+        UnityPlayer.Frame();
+        menu.LevelPanel(Button(level.ToString()));
         UnityPlayer.Frame();
         ALevelMulti panel = Opened<ALevelMulti>();
 
         Assert.StartsWith(text, panel.description.text);
         Assert.Equal(playable, panel.play_button.activeSelf);
+        Assert.Equal(playable, panel.description.fontSize != 49);
         panel.Play();
         UnityPlayer.Frame();
         Assert.Equal(level + 12, UnityPlayer.loadedScene);
@@ -228,13 +242,20 @@ public class MenuTests : Host
     [Theory]
     [InlineData("1", "1", "SCORE OF 80 REQUIRED")]
     [InlineData("3", "3", "LEVEL MAX")]
-    public void AnUpgradeAtItsCapCannotBeBought(string stars, string cap, string text)
+    public void AnUpgradeAtItsCapCannotBeBoughtAndTheNextPanelOffersItsOwn(string stars, string cap, string text)
     {
         ZGameManager.level_played = 0;
-        Save("100000000000", stars + "00000000000", cap + "00000000000");
+        Save("110000000000", stars + "10000000000", cap + "20000000000");
         AHeros_Uprade panel = UpgradePanel(1);
         Assert.Equal(text, panel.upgradeMax.text);
         Assert.False(panel.buttonUpgrade.activeSelf);
+        panel.Destroy();
+        UnityPlayer.Frame();
+        Opened<AHeros>().UpradeHeros(Button("2"));
+        UnityPlayer.Frame();
+        panel = Opened<AHeros_Uprade>();
+        Assert.Equal("", panel.upgradeMax.text);
+        Assert.True(panel.buttonUpgrade.activeSelf);
     }
 
     [Fact]

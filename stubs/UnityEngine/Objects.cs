@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: scene objects, their components and the behaviours' life cycle,
-// written from what the game's scripts call. Positions are world positions; no hierarchy is kept.
+// written from what the game's scripts call. Positions are world positions: a child keeps its own
+// when its parent moves.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,15 +51,16 @@ namespace UnityEngine
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        internal bool live { get { return active && !destroyed; } }
+        /// <summary>Active, with every parent active, and not destroyed.</summary>
+        internal bool live { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.live); } }
 
-        /// <summary>Awake runs at once on an active object, else when it is first activated.</summary>
+        /// <summary>Awake runs at once on a live object, else when it first becomes live.</summary>
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T();
             component.gameObject = this;
             components.Add(component);
-            if (active) component.Wake();
+            if (live) component.Wake();
             return component;
         }
 
@@ -72,8 +74,15 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             active = value;
-            if (value)
-                foreach (Component component in components.ToArray()) component.Wake();
+            WakeTree();
+        }
+
+        /// <summary>Wakes the components of this object and of the objects below it that are live.</summary>
+        void WakeTree()
+        {
+            if (!live) return;
+            foreach (Component component in components.ToArray()) component.Wake();
+            foreach (Transform child in transform.children.ToArray()) child.gameObject.WakeTree();
         }
 
         public static GameObject Find(string name)
@@ -93,16 +102,68 @@ namespace UnityEngine
                 if (component is MonoBehaviour behaviour) behaviour.Call(methodName, value);
         }
 
-        /// <summary>An active copy of this object and its components, field values as they are.</summary>
+        /// <summary>
+        /// A copy of this object and every object below it, with their components, at the top of the
+        /// scene and active, as the host keeps its prefabs inactive. References into the copied tree
+        /// point at the copies; arrays, lists and serializable values are the copy's own.
+        /// </summary>
         internal GameObject Clone()
         {
-            GameObject clone = new GameObject(name + "(Clone)");
-            clone.tag = tag;
-            clone.layer = layer;
-            clone.components.Clear();
-            foreach (Component component in components) clone.components.Add(component.CopyFor(clone));
-            foreach (Component component in clone.components.ToArray()) component.Wake();
+            Dictionary<object, object> copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            GameObject clone = CopyTree(copies);
+            foreach (object copy in copies.Values)
+                if (copy is Component component) Repoint(component, typeof(Component), copies);
+            clone.name = name + "(Clone)";
+            clone.active = true;
+            clone.transform.parent = null;
+            clone.WakeTree();
             return clone;
+        }
+
+        GameObject CopyTree(Dictionary<object, object> copies)
+        {
+            GameObject copy = new GameObject(name) { tag = tag, layer = layer, active = active };
+            copies[this] = copy;
+            copy.components.Clear();
+            foreach (Component component in components)
+            {
+                Component componentCopy = component.CopyFor(copy);
+                copies[component] = componentCopy;
+                copy.components.Add(componentCopy);
+            }
+            foreach (Transform child in transform.children) child.gameObject.CopyTree(copies);
+            return copy;
+        }
+
+        /// <summary>Repoints the fields declared below the given base type.</summary>
+        static void Repoint(object target, Type below, Dictionary<object, object> copies)
+        {
+            for (Type type = target.GetType(); type != below; type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    field.SetValue(target, Copy(field.GetValue(target), copies));
+        }
+
+        static object Copy(object value, Dictionary<object, object> copies)
+        {
+            if (value == null) return null;
+            if (copies.TryGetValue(value, out object copy)) return copy;
+            Type type = value.GetType();
+            if (value is Array array)
+            {
+                Array arrayCopy = (Array)array.Clone();
+                for (int i = 0; i < arrayCopy.Length; i++) arrayCopy.SetValue(Copy(arrayCopy.GetValue(i), copies), i);
+                return arrayCopy;
+            }
+            if (value is IList list && type.IsGenericType)
+            {
+                IList listCopy = (IList)Activator.CreateInstance(type);
+                foreach (object item in list) listCopy.Add(Copy(item, copies));
+                return listCopy;
+            }
+            if (value is Object || type.Assembly == typeof(object).Assembly || !type.IsDefined(typeof(SerializableAttribute), false)) return value;
+            copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
+            Repoint(copy, typeof(object), copies);
+            return copy;
         }
     }
 
@@ -180,10 +241,15 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation;
         public Vector3 localScale = new Vector3(1, 1, 1);
+        internal Transform parent;
+        internal List<Transform> children = new List<Transform>();
 
-        /// <summary>The hierarchy is not kept: positions stay world positions.</summary>
+        /// <summary>Positions stay world positions.</summary>
         public void SetParent(Transform parent, bool worldPositionStays)
         {
+            this.parent?.children.Remove(this);
+            this.parent = parent;
+            parent?.children.Add(this);
         }
 
         public void Rotate(float xAngle, float yAngle, float zAngle)

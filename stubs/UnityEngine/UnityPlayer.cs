@@ -95,12 +95,12 @@ namespace UnityEngine
                 }
             foreach (GameObject gameObject in toDestroy)
             {
-                gameObject.destroyed = true;
-                scene.Remove(gameObject);
+                gameObject.transform.SetParent(null, true);
+                Remove(gameObject);
             }
             toDestroy.Clear();
             Input.keysDown.Clear();
-            routines.RemoveAll(r => r.owner.gameObject.destroyed);
+            routines.RemoveAll(r => !r.owner.gameObject.live);
             invokes.RemoveAll(r => r.owner.gameObject.destroyed);
             if (sceneToLoad.HasValue)
             {
@@ -121,9 +121,18 @@ namespace UnityEngine
             routines.Add(routine);
         }
 
+        /// <summary>Due and its object live: a coroutine stops with its object, an Invoke waits for it.</summary>
         static bool Due(Routine routine)
         {
-            return frameCount >= routine.frame && now + 1e-6 >= routine.at;
+            return frameCount >= routine.frame && now + 1e-6 >= routine.at && routine.owner.gameObject.live;
+        }
+
+        /// <summary>Destroys the object and every object below it.</summary>
+        static void Remove(GameObject gameObject)
+        {
+            gameObject.destroyed = true;
+            scene.Remove(gameObject);
+            foreach (Transform child in gameObject.transform.children) Remove(child.gameObject);
         }
 
         static List<MonoBehaviour> Behaviours()
