@@ -113,22 +113,22 @@ public class BLevel4 : MonoBehaviour       // Gestion du temps + animation
         var value = (end_time - Time.time).ToString().Substring(0, 1);
 
         // A negative remainder carries a minus sign, so one more character is kept to show the
-        // same digits. Very small values that print in exponent form or with fewer characters
-        // would be cut differently or throw.
+        // same digits. Very small values that print in exponent form are cut differently; a
+        // shorter text is kept whole.
         if (value == "-")
         {
-            value = (end_time - Time.time).ToString().Substring(0, 5);
+            value = (end_time - Time.time).ToString().PadRight(5).Substring(0, 5).TrimEnd();
         }
         else
         {
-            value = (end_time - Time.time).ToString().Substring(0, 4);
+            value = (end_time - Time.time).ToString().PadRight(4).Substring(0, 4).TrimEnd();
         }
         //Convertis le temps restant en val
         float clamp = (Mathf.Round((end_time - Time.time) * 100f) / 100f);
         //score = temps total - temps de fin
         float score = 10 - Mathf.Abs(clamp);
         // Score is 1000 less the hundredths away from zero, either side; e.g. -1.7 gives 830.
-        score4 = (int)(score * 100);
+        score4 = Mathf.RoundToInt(score * 100);
         time.text = value;
     }
     //Sortie du chronomètre

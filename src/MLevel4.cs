@@ -69,7 +69,7 @@ public class MLevel4 : MonoBehaviour
     }
     /// <summary>
     /// The button is disabled even when pressed before the game starts, so an early press gives up
-    /// that player's turn.
+    /// that player's turn: the player counts as stopped with no points.
     /// </summary>
     public void InputGetTouchStop(Button button)
     {
@@ -89,7 +89,7 @@ public class MLevel4 : MonoBehaviour
                 // (10 - 0.37) * 100 = 963.
                 calcul = 10 - Mathf.Abs(temps);
 
-                scoreM4_1 = (int)(calcul * 100);
+                scoreM4_1 = Mathf.RoundToInt(calcul * 100);
 
                 time1.text = temps.ToString();
                 time1.alignment = TextAnchor.MiddleCenter;
@@ -107,13 +107,23 @@ public class MLevel4 : MonoBehaviour
                                 
                 calcul = 10 - Mathf.Abs(temps);
 
-                scoreM4_2 = (int)(calcul * 100);
+                scoreM4_2 = Mathf.RoundToInt(calcul * 100);
 
                 time2.text = temps.ToString();
                 time2.alignment = TextAnchor.MiddleCenter;
 
                 gameM4_pl2 = false;
             }
+        }
+        else if (button.name == "StopButton1")
+        {
+            scoreM4_1 = 0;
+            gameM4_pl1 = false;
+        }
+        else if (button.name == "StopButton2")
+        {
+            scoreM4_2 = 0;
+            gameM4_pl2 = false;
         }
         button.interactable = false;
     }
@@ -125,11 +135,11 @@ public class MLevel4 : MonoBehaviour
         string first = (end_time - Time.time).ToString().Substring(0, 1);
         if (first == "-")
         {
-            first = (end_time - Time.time).ToString().Substring(0, 5);
+            first = (end_time - Time.time).ToString().PadRight(5).Substring(0, 5);
         }
         else
         {
-            first = (end_time - Time.time).ToString().Substring(0, 4);
+            first = (end_time - Time.time).ToString().PadRight(4).Substring(0, 4);
         }
 
         float first2 = Mathf.Round((end_time - Time.time) * 100.00f) / 100.00f;

@@ -200,14 +200,14 @@ public class MLevel5 : MonoBehaviour
                     texte_score2.text = scoreM5_2 + "";
                 }
             }
-        }
 
-        // First to 10 ends the game; a new image run is started on every click regardless.
-        if (scoreM5_1 >= 10 || scoreM5_2 >= 10)
-        {
-            End();
+            // First to 10 ends the game; each pick taken starts a new image run.
+            if (scoreM5_1 >= 10 || scoreM5_2 >= 10)
+            {
+                End();
+            }
+            StartCoroutine(ImageSpawn());
         }
-        StartCoroutine(ImageSpawn());
     }
 
     public static void LaunchTime()

@@ -120,7 +120,7 @@ void Update()
                 if (button.name.Substring(1, 1) == suite.Substring(nb_current_rep1,1))
                 {
                     // Each correct step scores one point; finishing the sequence starts the next
-                    // lap for both players.
+                    // lap for both players, both free to answer again.
                     nb_current_rep1 += 1;
                     scoreM8_1 += 1;
                     score_text1.text = scoreM8_1.ToString();
@@ -134,6 +134,9 @@ void Update()
                         {
                             StartCoroutine(turn());
                         }
+                        anwser_time = false;
+                        answer_1 = true;
+                        answer_2 = true;
                     }
                 }
                 else
@@ -159,6 +162,9 @@ void Update()
                         {
                             StartCoroutine(turn());
                         }
+                        anwser_time = false;
+                        answer_1 = true;
+                        answer_2 = true;
                     }
                 }
                 else

@@ -146,31 +146,39 @@ public class MultiGameTests : Host
         UnityPlayer.Frame();
         starter.Destroy();
         UnityPlayer.Frame();
-        UnityPlayer.Run(9.7f);
+        UnityPlayer.Run(9.96f);
         game.InputGetTouchStop(Button("StopButton1"));
-        Assert.InRange(MLevel4.scoreM4_1, 969, 970);
-        Assert.Equal("0.3", game.time1.text);
-        UnityPlayer.Run(0.85f);
+        Assert.Equal(997, MLevel4.scoreM4_1);
+        Assert.Equal("0.03", game.time1.text);
+        UnityPlayer.Frame();
         game.InputGetTouchStop(Button("StopButton2"));
-        Assert.InRange(MLevel4.scoreM4_2, 944, 945);
+        Assert.Equal(998, MLevel4.scoreM4_2);
         UnityPlayer.Run(1.4f);
         Assert.False(Ended(starter.gameObject));
         UnityPlayer.Run(0.2f);
         Assert.True(Ended(starter.gameObject));
-        BackToMenu(starter.ChangeScene, 1);
+        BackToMenu(starter.ChangeScene, 2);
     }
 
     [Fact]
-    public void Level4APressBeforeTheStartGivesUpTheTurn()
+    public void Level4APressBeforeTheStartGivesUpTheTurnAndTheOtherStopAtHalfASecondEndsTheMatch()
     {
         MLevel4B starter = Build<MLevel4B>();
         MLevel4 game = Build<MLevel4>();
-        MLevel4.scoreM4_2 = 0;
-        UnityPlayer.Frame();
+        game.starter = starter.gameObject;
+        MLevel4.scoreM4_2 = 999;
+        UnityPlayer.Frame(0.25f);
         Button stop = Button("StopButton2");
         game.InputGetTouchStop(stop);
         Assert.False(stop.interactable);
-        Assert.Equal(0, MLevel4.scoreM4_2);
+        starter.Destroy();
+        UnityPlayer.Frame(0.25f);
+        UnityPlayer.Frame(9.5f);
+        game.InputGetTouchStop(Button("StopButton1"));
+        Assert.Equal("0.5", game.time1.text);
+        UnityPlayer.Run(1.6f);
+        Assert.True(Ended(starter.gameObject));
+        BackToMenu(starter.ChangeScene, 1);
     }
 
     /// <summary>Plays a run of images up to the question, noting each picture as it changes.</summary>
@@ -206,6 +214,9 @@ public class MultiGameTests : Host
         Assert.InRange(shown.Count, 3, 9);
         game.onButton(Pick(game.carre_image1, shown[shown.Count - 2], true));
         Assert.Equal("1", game.texte_score1.text);
+        Sprite showing = game.carre_principal.sprite;
+        game.onButton(game.carre_image2[0]);
+        Assert.Same(showing, game.carre_principal.sprite);
         shown = Images(game);
         game.onButton(Pick(game.carre_image1, shown[shown.Count - 2], false));
         Assert.Equal("0", game.texte_score1.text);
@@ -247,7 +258,7 @@ public class MultiGameTests : Host
     }
 
     [Fact]
-    public void Level8EachPlayerRepeatsTheSequenceAMistakeLocksThemOutAndLap7Ends()
+    public void Level8EachPlayerRepeatsTheSequenceAMistakeLocksThemOutForTheTurnAndLap7Ends()
     {
         MLevel8B starter = Build<MLevel8B>();
         MLevel8 game = Build<MLevel8>();
@@ -267,10 +278,12 @@ public class MultiGameTests : Host
             Assert.True(lap <= 8);
             lit = Lit(game.theRond, lap + 1.5f);
             Assert.Equal(lap, lit.Count);
+            game.ButtonAnswer(Button("2" + (lit[0] + 1)));
+            Assert.Equal(lap - 1, MLevel8.scoreM8_2);
             game.ButtonAnswer(Button("1" + ((lit[0] + 1) % 5 + 1)));
-            game.ButtonAnswer(Button("2" + ((lit[0] + 1) % 5 + 1)));
+            game.ButtonAnswer(Button("2" + ((lit[1] + 1) % 5 + 1)));
             UnityPlayer.Frame();
         }
-        BackToMenu(starter.ChangeScene, 1);
+        BackToMenu(starter.ChangeScene, 2);
     }
 }

@@ -71,7 +71,7 @@ public class SoloGameTests : Host
         BLevel4B starter = Build<BLevel4B>();
         BLevel4 game = Build<BLevel4>();
         game.starter = starter.gameObject;
-        UnityPlayer.Frame();
+        UnityPlayer.Frame(0.25f);
         starter.Destroy();
         return game;
     }
@@ -80,31 +80,30 @@ public class SoloGameTests : Host
     public void Level4ATwoFingerStopNearZeroScoresNear1000()
     {
         BLevel4 game = Stopwatch(0);
-        UnityPlayer.Run(9.5f);
+        UnityPlayer.Run(9.96f);
         Input.touches = new[] { new Vector2(100, 100), new Vector2(900, 100) };
         UnityPlayer.Frame();
-        Assert.Equal("0.48", game.time.text);
-        Assert.Equal(952, BLevel4.score4);
+        Assert.Equal("0.01", game.time.text);
+        Assert.Equal(998, BLevel4.score4);
         Assert.False(game.stop_button.interactable);
         UnityPlayer.Run(1.9f);
         Assert.False(Ended(game.starter));
         UnityPlayer.Run(0.2f);
         Assert.True(Ended(game.starter));
-        BackToMenu(game.starter.GetComponent<BLevel4B>().ChangeScene, 952);
+        BackToMenu(game.starter.GetComponent<BLevel4B>().ChangeScene, 998);
     }
 
     [Theory]
     [InlineData(1, 10)]
     [InlineData(2, 8)]
     [InlineData(3, 6)]
-    public void Level4HeroLevelsShortenTheCountdown(int stars, int seconds)
+    public void Level4HeroLevelsShortenTheCountdownAndAStopAtHalfASecondStops(int stars, int seconds)
     {
         BLevel4 game = Stopwatch(stars);
-        UnityPlayer.Frame();
-        Assert.InRange(float.Parse(game.time.text), seconds - 0.03f, seconds);
         Input.keysDown.Add(KeyCode.UpArrow);
-        UnityPlayer.Frame();
-        Assert.InRange(BLevel4.score4, (10 - seconds) * 100, (10 - seconds) * 100 + 5);
+        UnityPlayer.Frame(seconds - 0.5f);
+        Assert.Equal("0.5", game.time.text);
+        Assert.Equal(950, BLevel4.score4);
     }
 
     static BLevel5 Memory(int stars)
