@@ -64,18 +64,27 @@ void Update()
         // When both players have failed, a new turn starts and both may answer again.
         if (answer_1 == false && answer_2 == false)
         {
-            if (current_lap > nb_lap)
-            {
-                Lose();
-            }
-            else {
-                StartCoroutine(turn());
-            }
-            
-            anwser_time = false;
-            answer_1 = true;
-            answer_2 = true;
+            NextTurn();
         }
+    }
+
+    /// <summary>
+    /// Ends the game after the last lap, else starts the next turn; answers close until its
+    /// sequence has been shown, and both players may answer again.
+    /// </summary>
+    void NextTurn()
+    {
+        if (current_lap > nb_lap)
+        {
+            Lose();
+        }
+        else {
+            StartCoroutine(turn());
+        }
+        
+        anwser_time = false;
+        answer_1 = true;
+        answer_2 = true;
     }
     
     IEnumerator turn()
@@ -126,17 +135,7 @@ void Update()
                     score_text1.text = scoreM8_1.ToString();
                     if (nb_current_rep1 >= suite.Length)
                     {
-                        if (current_lap > nb_lap)
-                        {
-                            Lose();
-                        }
-                        else
-                        {
-                            StartCoroutine(turn());
-                        }
-                        anwser_time = false;
-                        answer_1 = true;
-                        answer_2 = true;
+                        NextTurn();
                     }
                 }
                 else
@@ -154,17 +153,7 @@ void Update()
                     score_text2.text = scoreM8_2.ToString();
                     if (nb_current_rep2 >= suite.Length)
                     {
-                        if (current_lap > nb_lap)
-                        {
-                            Lose();
-                        }
-                        else
-                        {
-                            StartCoroutine(turn());
-                        }
-                        anwser_time = false;
-                        answer_1 = true;
-                        answer_2 = true;
+                        NextTurn();
                     }
                 }
                 else
