@@ -279,9 +279,9 @@ public class AEnd : MonoBehaviour {
 		int total_points = 0;
 		for(int k=0; k<12; k++){
 			string points_temps = PlayerPrefs.GetString("score" + (k+1) + "");
-			// Each "scoreN" value has the form "SSSS.PPPP", so characters 5 to 8 are the points,
-			// for example "0042.0305" gives 305.
-			string points_suite = points_temps.Substring(5, 4);
+			// Each "scoreN" value has the form "SSSS.PPPP", so the points run from character 5 to
+			// the end, for example "0042.0305" gives 305 and "0400.13200" gives 13200.
+			string points_suite = points_temps.Substring(5);
 			total_points += int.Parse(points_suite);
 		}
 		PlayerPrefs.SetInt("total_points_update", total_points);
@@ -313,8 +313,8 @@ public class AEnd : MonoBehaviour {
 
 
 	/// <summary>
-	/// Saves "SSSS.PPPP" for the current level, with both parts zero-padded to four digits, for
-	/// example score 42 and points 305 give "0042.0305".
+	/// Saves "SSSS.PPPP" for the current level, with both parts zero-padded to four digits and
+	/// longer points kept whole, for example score 42 and points 305 give "0042.0305".
 	/// </summary>
 	void SetPlayerPref(){
 
@@ -324,7 +324,7 @@ public class AEnd : MonoBehaviour {
 		string score_pref = "";
 		string point_pref = "";
 
-		// A value of five or more digits matches no case and leaves the string empty.
+		// A score of five or more digits matches no case and leaves the string empty.
 		switch(score_tempo.ToString().Length){
 			case 1:
 				score_pref = "000" + score_tempo.ToString();
@@ -350,7 +350,7 @@ public class AEnd : MonoBehaviour {
 			case 3:
 				point_pref = "0" + point_tempo.ToString();
 				break;
-			case 4:
+			default:
 				point_pref = point_tempo.ToString();
 				break;
 		}
@@ -362,7 +362,7 @@ public class AEnd : MonoBehaviour {
 	int CheckBestPoints(){
 
 		string points_string = PlayerPrefs.GetString("score" + AMenu.levelInt);
-		string points_suite = points_string.Substring(5, 4);
+		string points_suite = points_string.Substring(5);
 
 		int points_return = int.Parse(points_suite);
 		return points_return;

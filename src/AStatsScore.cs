@@ -43,9 +43,9 @@ public class AStatsScore : MonoBehaviour {
         for ( int i = 0; i < 12; i++ )
         {
             string bebe = PlayerPrefs.GetString ("score" + (i+1) + "" );
-            // Reads four characters from index 5, so every score string must be at least 9
-            // characters long or Substring throws.
-            string str = bebe.Substring(5,4);
+            // Reads the points from index 5 to the end, so every score string must hold points
+            // after its dot or the parse fails.
+            string str = bebe.Substring(5);
             int richard = int.Parse(str);
             textArrayLevel[i].text = richard.ToString();
 

@@ -162,10 +162,13 @@ public class MenuTests : Host
     [InlineData(4, 900, 984)]
     [InlineData(9, 250, 120)]
     [InlineData(12, 5, 5)]
-    public void PointsFollowEachLevelsFormula(int level, int score, int points)
+    [InlineData(2, 400, 13200)]
+    public void PointsFollowEachLevelsFormulaAndBecomeTheRecord(int level, int score, int points)
     {
         Save("111111111111");
-        Assert.Equal(points + " points", EndPanel(level, level, score).nombre.text);
+        AEnd end = EndPanel(level, level, score);
+        Assert.Equal(points + " points", end.nombre.text);
+        Assert.Equal("Record : " + points + " points", end.record_points.text);
     }
 
     [Theory]
