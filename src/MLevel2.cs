@@ -176,7 +176,11 @@ public class MLevel2 : MonoBehaviour {
 				
 			}
 
-			StartCoroutine(Lag());
+			// No next picture once End has shown the end screen.
+			if (!starter.activeSelf)
+			{
+				StartCoroutine(Lag());
+			}
 
 			// Input stays blocked until Lag shows the next picture, so only the first tap per
 			// round counts.

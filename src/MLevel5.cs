@@ -201,12 +201,15 @@ public class MLevel5 : MonoBehaviour
                 }
             }
 
-            // First to 10 ends the game; each pick taken starts a new image run.
+            // First to 10 ends the game; any other pick taken starts a new image run.
             if (scoreM5_1 >= 10 || scoreM5_2 >= 10)
             {
                 End();
             }
-            StartCoroutine(ImageSpawn());
+            else
+            {
+                StartCoroutine(ImageSpawn());
+            }
         }
     }
 

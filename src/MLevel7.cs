@@ -50,11 +50,11 @@ public class MLevel7 : MonoBehaviour
     public void instantiateClé() 
     {
 
-        // End is called but the deal below still runs, so keys are shown again after the game
-        // ends.
+        // Reaching the target ends the game with no new deal.
         if (scoreM7_1 >= score_to_reach || scoreM7_2 >= score_to_reach)
         {
             End();
+            return;
         }
 
         k = 0;
@@ -140,12 +140,12 @@ public class MLevel7 : MonoBehaviour
     }
 
     /// <summary>
-    /// Handler for choice 1; button.name "1" or "2" says which player answered, and a right answer
-    /// requires r == 0.
+    /// Handler for choice 1 while the game runs; button.name "1" or "2" says which player answered,
+    /// and a right answer requires r == 0.
     /// </summary>
     public void button1(Button button)
     {
-        if (button.name == "1")
+        if (gameM7 && button.name == "1")
         {
             if (r == 0)
             {
@@ -172,7 +172,7 @@ public class MLevel7 : MonoBehaviour
                 instantiateClé();
             }
         }
-        else if (button.name == "2")
+        else if (gameM7 && button.name == "2")
         {
 
             if (r == 0)
@@ -202,7 +202,7 @@ public class MLevel7 : MonoBehaviour
     }
     public void button2(Button button)
     {
-        if (button.name == "1")
+        if (gameM7 && button.name == "1")
         {
             if (r == 1)
             {
@@ -228,7 +228,7 @@ public class MLevel7 : MonoBehaviour
                 instantiateClé();
             }
         }
-        else if (button.name == "2")
+        else if (gameM7 && button.name == "2")
         {
 
             if (r == 1)
@@ -259,7 +259,7 @@ public class MLevel7 : MonoBehaviour
     }
     public void button3(Button button)
     {
-        if (button.name == "1")
+        if (gameM7 && button.name == "1")
         {
             if (r == 2)
             {
@@ -286,7 +286,7 @@ public class MLevel7 : MonoBehaviour
             }
 
         }
-        else if (button.name == "2")
+        else if (gameM7 && button.name == "2")
         {
 
             if (r == 2)
@@ -318,7 +318,7 @@ public class MLevel7 : MonoBehaviour
 
     public void button4(Button button)
     {
-        if (button.name == "1")
+        if (gameM7 && button.name == "1")
         {
             if (r == 3)
             {
@@ -344,7 +344,7 @@ public class MLevel7 : MonoBehaviour
                 instantiateClé();
             }
         }
-        else if (button.name == "2")
+        else if (gameM7 && button.name == "2")
         {
 
             if (r == 3)

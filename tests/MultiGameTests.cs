@@ -64,6 +64,8 @@ public class MultiGameTests : Host
         Assert.Equal(Color.black, game.cam.backgroundColor);
         for (int tap = 0; tap < 3; tap++) game.Button(Side(game, 1, true));
         Assert.True(Ended(starter.gameObject));
+        UnityPlayer.Run(2.5f);
+        Assert.False(MLevel2.gameM2);
         BackToMenu(starter.ChangeScene, 1);
     }
 
@@ -224,6 +226,8 @@ public class MultiGameTests : Host
         MLevel5.scoreM5_2 = 9;
         game.onButton(Pick(game.carre_image2, shown[shown.Count - 2], true));
         Assert.True(Ended(starter.gameObject));
+        UnityPlayer.Run(6);
+        Assert.False(MLevel5.gameM5);
         BackToMenu(starter.ChangeScene, 2);
     }
 
@@ -254,6 +258,10 @@ public class MultiGameTests : Host
         MLevel7.scoreM7_1 = 49;
         Answer(game, "1", true);
         Assert.True(Ended(starter.gameObject));
+        Assert.DoesNotContain(game.nbrCléInst, key => key.activeSelf);
+        int score = MLevel7.scoreM7_1;
+        game.button1(Button("1"));
+        Assert.Equal(score, MLevel7.scoreM7_1);
         BackToMenu(starter.ChangeScene, 1);
     }
 
