@@ -18,17 +18,18 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
     int f;
     public GameObject[] tVehicules = new GameObject[6];
     /// <summary>
-    /// Computed from the screen size when the object is created, so later resolution changes are
-    /// ignored.
+    /// Computed from the screen size in Start, so later resolution changes are ignored.
     /// </summary>
-    Rect rectangleLeft = new Rect(0, 0, Screen.width / 2, Screen.height);
-    Rect rectangleRight = new Rect(Screen.width / 2, 0, Screen.width, Screen.height);
+    Rect rectangleLeft;
+    Rect rectangleRight;
     private static int lvl;
     private static int i = 0;
 
 
     private void Start()
     {
+        rectangleLeft = new Rect(0, 0, Screen.width / 2, Screen.height);
+        rectangleRight = new Rect(Screen.width / 2, 0, Screen.width, Screen.height);
         game6 = false;
         score6 = 0;
         string lvl_shop = PlayerPrefs.GetString("heros_lvl_update");
@@ -135,8 +136,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
     //spawn les véhicules
     public void spawnVehicules()
     {
-        //destruction des véhicules trophe loin
-        StartCoroutine(destroy());
+        GameObject voiture = null;
 
         //position aléatoir en x
         i = UnityEngine.Random.Range(0, 4);
@@ -146,7 +146,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
             //variable pour instantierr le vehicules choisie aléatoirrement
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
             //Instantie le véhicule corespod à j
-            GameObject voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]) as GameObject;
             //position z du véhicule
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             //potition x et y du véhicule
@@ -155,7 +155,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
         if (i == 1)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
-            GameObject voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]) as GameObject;
             // Parenting with worldPositionStays false, then setting world position, puts the car
             // at the lane top.
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
@@ -164,17 +164,19 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
         if (i == 2)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
-            GameObject voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]) as GameObject;
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             voiture.transform.position = new Vector3(0.7f, 14.2f, 0f);
         }
         if (i == 3)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
-            GameObject voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]) as GameObject;
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             voiture.transform.position = new Vector3(2.2f, 14.2f, 0f);
         }
+        //destruction des véhicules trophe loin
+        StartCoroutine(destroy(voiture));
     }
     //fonction delai pour la repetition du spawn de véhicule
     public void instantiateVehicules()
@@ -212,12 +214,12 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
     private float delai;
     
     //Supprime le véhicule
-    IEnumerator destroy()
+    IEnumerator destroy(GameObject voiture)
     {
         //délais avant destruction
         yield return new WaitForSeconds(7f);
-        //trouve le véhicule avec son tag pour le détruire
-        Destroy(GameObject.FindWithTag("Vehicule"));
+        //détruit le véhicule de ce spawn
+        Destroy(voiture);
     }
     //Activation du jeu depuis le startgameManager
     public static void LaunchTime()

@@ -54,10 +54,15 @@ namespace UnityEngine
         /// <summary>Active, with every parent active, and not destroyed.</summary>
         internal bool live { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.live); } }
 
-        /// <summary>Awake runs at once on a live object, else when it first becomes live.</summary>
+        /// <summary>
+        /// Awake runs at once on a live object, else when it first becomes live. As in the engine, the
+        /// constructor and field initializers may not read the screen.
+        /// </summary>
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T();
+            T component;
+            try { UnityPlayer.constructing = true; component = new T(); }
+            finally { UnityPlayer.constructing = false; }
             component.gameObject = this;
             components.Add(component);
             if (live) component.Wake();

@@ -24,6 +24,8 @@ namespace UnityEngine
         internal static readonly List<Action> later = new List<Action>();
         internal static double now;
         internal static int frameCount;
+        /// <summary>Set while AddComponent runs a component's constructor.</summary>
+        internal static bool constructing;
         static int? sceneToLoad;
 
         /// <summary>The builder of each scene, by build index.</summary>

@@ -154,8 +154,14 @@ namespace UnityEngine
     /// <summary>A 1080 x 1920 portrait phone.</summary>
     public static class Screen
     {
-        public static int width { get { return 1080; } }
-        public static int height { get { return 1920; } }
+        public static int width { get { return Size(1080); } }
+        public static int height { get { return Size(1920); } }
+
+        static int Size(int pixels)
+        {
+            if (UnityPlayer.constructing) throw new InvalidOperationException("The screen size can't be read in a constructor or field initializer; read it in Awake or Start.");
+            return pixels;
+        }
     }
 
     /// <summary>Kept in memory for the process.</summary>
