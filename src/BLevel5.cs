@@ -5,7 +5,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Memory game: a sequence of images flashes by and the player picks the last one among three.
+/// Memory game: a sequence of images flashes by and the player picks the second-to-last one among
+/// three.
 /// </summary>
 public class BLevel5 : MonoBehaviour       // Points d'interrogation 
 {

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Shows a run of random images, then both players pick which of three choices was the last one
-/// shown.
+/// Shows a run of random images, then both players pick which of three choices was the
+/// second-to-last one shown.
 /// </summary>
 public class MLevel5 : MonoBehaviour
 {
