@@ -212,7 +212,7 @@ public class AEnd : MonoBehaviour {
 
 		int score = ZGameManager.score_level;
 
-		string level_heros_maj = (PlayerPrefs.GetString("heros_lvl_max")).ToString();
+		string level_heros_maj = PlayerPrefs.GetString("heros_lvl_max");
 
 
 		// A cap of 3 matches no case, so a fully unlocked hero is left as it is.

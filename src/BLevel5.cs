@@ -187,7 +187,7 @@ public class BLevel5 : MonoBehaviour       // Points d'interrogation
             if (image.sprite == choix_sprite[num_response])
             {
                 score5++;
-                texte_score.text = string.Concat(score5, string.Empty);
+                texte_score.text = score5.ToString();
                 // A right answer starts the next sequence straight away; the timer is reset there.
                 StartCoroutine(ImageSpawn());
             }
@@ -201,7 +201,7 @@ public class BLevel5 : MonoBehaviour       // Points d'interrogation
     void End()
     {
         timer.SetActive(false);
-        texte_score.text = string.Concat(score5, string.Empty);
+        texte_score.text = score5.ToString();
         starter.SetActive(true);
         starter.gameObject.GetComponent<Animator>().SetTrigger("end");
         game5 = false;

@@ -146,7 +146,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
             //variable pour instantierr le vehicules choisie aléatoirrement
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
             //Instantie le véhicule corespod à j
-            voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]);
             //position z du véhicule
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             //potition x et y du véhicule
@@ -155,7 +155,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
         if (i == 1)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
-            voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]);
             // Parenting with worldPositionStays false, then setting world position, puts the car
             // at the lane top.
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
@@ -164,14 +164,14 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
         if (i == 2)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
-            voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]);
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             voiture.transform.position = new Vector3(0.7f, 14.2f, 0f);
         }
         if (i == 3)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
-            voiture = Instantiate(tVehicules[j]) as GameObject;
+            voiture = Instantiate(tVehicules[j]);
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             voiture.transform.position = new Vector3(2.2f, 14.2f, 0f);
         }

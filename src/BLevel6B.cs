@@ -15,7 +15,7 @@ public class BLevel6B : MonoBehaviour
     void Awake()
     {
         var camera = GetComponent<Camera>();
-        ratio = (float)Screen.height / (float)Screen.width;
+        ratio = (float)Screen.height / Screen.width;
         screenHeight = screenWidth * ratio;
         // orthographicSize is half the visible height; e.g. 600 wide on a 2:1 screen gives 1200 /
         // 200 = 6.

@@ -244,7 +244,7 @@ public class BLevel7 : MonoBehaviour       //Compter les clés
     }
     public void setScore(int value)
     {
-        texteScoreS.text = string.Concat(value, string.Empty);
+        texteScoreS.text = value.ToString();
     }
     public static void LaunchTime()
     {

@@ -168,7 +168,7 @@ public class BLevel8 : MonoBehaviour {
         // Any press while the sequence is still playing counts as a loss.
         if(anwser_time == true)
         {
-            if (button.name.ToString() == suite.Substring(nb_current_rep, 1))
+            if (button.name == suite.Substring(nb_current_rep, 1))
            {
                 // Each correct press scores one point, so the score equals the total circles
                 // recalled.

@@ -236,7 +236,7 @@ public class BLevel9 : MonoBehaviour
         // Level 3 plays at night: darker camera and clouds.
         if (lvl == 3)
         {
-            Camera.main.gameObject.GetComponent<Camera>().backgroundColor = new Color32(25, 35, 45, 255);
+            Camera.main.backgroundColor = new Color32(25, 35, 45, 255);
             nuage.GetComponent<Image>().color = new Color32(45, 53, 62, 255);
             nuage.GetComponent<Shadow>().effectColor = new Color32(31, 37, 43, 255);
             nuage1.GetComponent<Image>().color = new Color32(45, 53, 62, 255);

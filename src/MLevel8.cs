@@ -43,8 +43,8 @@ public class MLevel8 : MonoBehaviour
         answer_2 = true;
         y = 0;
         alea_nb_rep = 1;
-        temps_fonce = (float)0.8;
-        temps_arret = (float)0.2;
+        temps_fonce = 0.8f;
+        temps_arret = 0.2f;
         current_lap = 0;
 }
 
@@ -107,10 +107,10 @@ void Update()
             suite = suite.Insert(suite.Length, (num + 1).ToString());
 
             choix.GetComponent<Image>().sprite = rondSymboleFonce;
-            choix.GetComponent<Transform>().localScale = new Vector3((float)1.2, (float)1.2, 0);
+            choix.GetComponent<Transform>().localScale = new Vector3(1.2f, 1.2f, 0);
             yield return new WaitForSeconds(temps_fonce);
             choix.GetComponent<Image>().sprite = rondSymboleClair;
-            choix.GetComponent<Transform>().localScale = new Vector3((float)0.9, (float)0.9, (float)0.9);
+            choix.GetComponent<Transform>().localScale = new Vector3(0.9f, 0.9f, 0.9f);
             yield return new WaitForSeconds(temps_arret);
         }
         // Answers are accepted only after the whole sequence has been shown.
