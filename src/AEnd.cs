@@ -364,8 +364,7 @@ public class AEnd : MonoBehaviour {
 		string points_string = PlayerPrefs.GetString("score" + AMenu.levelInt);
 		string points_suite = points_string.Substring(5);
 
-		int points_return = int.Parse(points_suite);
-		return points_return;
+		return int.Parse(points_suite);
 
 	}
 
@@ -377,8 +376,7 @@ public class AEnd : MonoBehaviour {
 		string score_string = PlayerPrefs.GetString("score" + AMenu.levelInt);
 		string score_suite = score_string.Substring(0, 4);
 
-		int score_return = int.Parse(score_suite);
-		return score_return;
+		return int.Parse(score_suite);
 
 	}
 		

@@ -119,9 +119,7 @@ public class AHeros_Uprade : MonoBehaviour {
 				buttonUpgrade.SetActive(false);
 
 				int lvl_update_temp = int.Parse(PlayerPrefs.GetString("heros_lvl_update").Substring(upgradeh_herosInt-1, 1));
-				string text = "SCORE OF "  + ZDataBase.score_unblock_heros[upgradeh_herosInt - 1, lvl_update_temp] + " REQUIRED" ;
-		
-				upgradeMax.text = text;
+				upgradeMax.text = "SCORE OF "  + ZDataBase.score_unblock_heros[upgradeh_herosInt - 1, lvl_update_temp] + " REQUIRED" ;
 
 			}
 		}else{

@@ -82,12 +82,10 @@ public class MLevel4 : MonoBehaviour
                 // once both players have stopped.
                 time1.color = new Color(255, 255, 255, 0);
 
-                float temps;
-                temps = Score();
-                float calcul;
+                float temps = Score();
                 // Score is 1000 minus hundredths away from zero: stopping at -0.37 or 0.37 gives
                 // (10 - 0.37) * 100 = 963.
-                calcul = 10 - Mathf.Abs(temps);
+                float calcul = 10 - Mathf.Abs(temps);
 
                 scoreM4_1 = Mathf.RoundToInt(calcul * 100);
 
@@ -101,11 +99,9 @@ public class MLevel4 : MonoBehaviour
                 anim_time2.enabled = false;
                 time2.color = new Color(255, 255, 255, 0);
 
-                float temps;
-                temps = Score();
-                float calcul;
-                                
-                calcul = 10 - Mathf.Abs(temps);
+                float temps = Score();
+
+                float calcul = 10 - Mathf.Abs(temps);
 
                 scoreM4_2 = Mathf.RoundToInt(calcul * 100);
 
@@ -130,20 +126,7 @@ public class MLevel4 : MonoBehaviour
 
     float Score()
     {
-        // Only the rounded value at the end is returned; the string prefix worked out above is
-        // never used.
-        string first = (end_time - Time.time).ToString().Substring(0, 1);
-        if (first == "-")
-        {
-            first = (end_time - Time.time).ToString().PadRight(5).Substring(0, 5);
-        }
-        else
-        {
-            first = (end_time - Time.time).ToString().PadRight(4).Substring(0, 4);
-        }
-
-        float first2 = Mathf.Round((end_time - Time.time) * 100.00f) / 100.00f;
-        return first2;
+        return Mathf.Round((end_time - Time.time) * 100.00f) / 100.00f;
     }
 
     /// <summary>
