@@ -68,20 +68,20 @@ public class AHeros_Uprade : MonoBehaviour {
 
     void StartHeros(){
 
-        int upgradeh_herosInt = AHeros.upgradeHerosInt;
+        int upgradeHerosInt = AHeros.upgradeHerosInt;
 
         herosLvlMaxString = PlayerPrefs.GetString("heros_lvl_max");
 
 		// upgradeHerosInt is 1-based, set from the button name in AHeros.
-		if(PlayerPrefs.GetString("lvl_unblock").Substring(upgradeh_herosInt-1, 1) == "1"){
+		if(PlayerPrefs.GetString("lvl_unblock").Substring(upgradeHerosInt-1, 1) == "1"){
 
-			levelImage.sprite = levelSprite[upgradeh_herosInt-1];
+			levelImage.sprite = levelSprite[upgradeHerosInt-1];
 
 
 			herosLvlUpdateString = PlayerPrefs.GetString("heros_lvl_update");
-			int current_lvl = int.Parse(herosLvlUpdateString.Substring(upgradeh_herosInt-1, 1));
+			int current_lvl = int.Parse(herosLvlUpdateString.Substring(upgradeHerosInt-1, 1));
 		
-			herosImage.sprite = herosSprites.rows[upgradeh_herosInt-1].row[current_lvl];
+			herosImage.sprite = herosSprites.rows[upgradeHerosInt-1].row[current_lvl];
 
 			switch(current_lvl){
 				case 0:
@@ -96,30 +96,30 @@ public class AHeros_Uprade : MonoBehaviour {
 					star3.sprite = whiteStar;
 					// Each star adds one line of description, taken from columns 0 to
 					// current_lvl-1.
-					descriptionText.text =  ZDataBase.heros_description[upgradeh_herosInt - 1, current_lvl-1];
+					descriptionText.text =  ZDataBase.heros_description[upgradeHerosInt - 1, current_lvl-1];
 					break;
 				case 2:
 					star1.sprite = yellowStar;
 					star2.sprite = yellowStar;
 					star3.sprite = whiteStar;
-					descriptionText.text = ZDataBase.heros_description[upgradeh_herosInt - 1, current_lvl-2] + "\n" + ZDataBase.heros_description[upgradeh_herosInt - 1, current_lvl-1];
+					descriptionText.text = ZDataBase.heros_description[upgradeHerosInt - 1, current_lvl-2] + "\n" + ZDataBase.heros_description[upgradeHerosInt - 1, current_lvl-1];
 					break;
 				case 3:
 					star1.sprite = yellowStar;
 					star2.sprite = yellowStar;
 					star3.sprite = yellowStar;
-					descriptionText.text = ZDataBase.heros_description[upgradeh_herosInt - 1, current_lvl-3] + "\n" + ZDataBase.heros_description[upgradeh_herosInt - 1, current_lvl-2] + "\n" + ZDataBase.heros_description[upgradeh_herosInt - 1, current_lvl-1];
+					descriptionText.text = ZDataBase.heros_description[upgradeHerosInt - 1, current_lvl-3] + "\n" + ZDataBase.heros_description[upgradeHerosInt - 1, current_lvl-2] + "\n" + ZDataBase.heros_description[upgradeHerosInt - 1, current_lvl-1];
 					break;
 			}
 
-			if(int.Parse(herosLvlUpdateString.Substring(upgradeh_herosInt-1, 1)) == 3){
+			if(int.Parse(herosLvlUpdateString.Substring(upgradeHerosInt-1, 1)) == 3){
 				buttonUpgrade.SetActive(false);
 				upgradeMax.text = "LEVEL MAX";
-			}else if(int.Parse(herosLvlMaxString.Substring(upgradeh_herosInt-1, 1)) - int.Parse(herosLvlUpdateString.Substring(upgradeh_herosInt-1, 1)) < 1){
+			}else if(int.Parse(herosLvlMaxString.Substring(upgradeHerosInt-1, 1)) - int.Parse(herosLvlUpdateString.Substring(upgradeHerosInt-1, 1)) < 1){
 				buttonUpgrade.SetActive(false);
 
-				int lvl_update_temp = int.Parse(PlayerPrefs.GetString("heros_lvl_update").Substring(upgradeh_herosInt-1, 1));
-				upgradeMax.text = "SCORE OF "  + ZDataBase.score_unblock_heros[upgradeh_herosInt - 1, lvl_update_temp] + " REQUIRED" ;
+				int lvl_update_temp = int.Parse(PlayerPrefs.GetString("heros_lvl_update").Substring(upgradeHerosInt-1, 1));
+				upgradeMax.text = "SCORE OF "  + ZDataBase.score_unblock_heros[upgradeHerosInt - 1, lvl_update_temp] + " REQUIRED" ;
 
 			}
 		}else{
@@ -136,7 +136,7 @@ public class AHeros_Uprade : MonoBehaviour {
 			descriptionText.text = "NO UPGRADE";
 
             // Hero 11 shows its own text while it is locked.
-            if(upgradeh_herosInt == 11){
+            if(upgradeHerosInt == 11){
                 descriptionText.text = "I SAID, DEBROUILLE TOI !";
             }
 
@@ -145,7 +145,7 @@ public class AHeros_Uprade : MonoBehaviour {
 
 		}
 
-		levelHeros.text = upgradeh_herosInt.ToString();
+		levelHeros.text = upgradeHerosInt.ToString();
 
     }
 
@@ -213,11 +213,11 @@ public class AHeros_Uprade : MonoBehaviour {
 
 		print(herosLvlUpdateString);
 
-		int upgradeh_herosInt = AHeros.upgradeHerosInt;
-		int lvl_temp_update = int.Parse(herosLvlUpdateString.Substring(upgradeh_herosInt-1, 1));
+		int upgradeHerosInt = AHeros.upgradeHerosInt;
+		int lvl_temp_update = int.Parse(herosLvlUpdateString.Substring(upgradeHerosInt-1, 1));
 
-		herosLvlUpdateString = herosLvlUpdateString.Remove(upgradeh_herosInt-1, 1);
-		herosLvlUpdateString = herosLvlUpdateString.Insert(upgradeh_herosInt-1, (lvl_temp_update+1).ToString());		
+		herosLvlUpdateString = herosLvlUpdateString.Remove(upgradeHerosInt-1, 1);
+		herosLvlUpdateString = herosLvlUpdateString.Insert(upgradeHerosInt-1, (lvl_temp_update+1).ToString());		
 
 		print(herosLvlUpdateString);
 		PlayerPrefs.SetString("heros_lvl_update", herosLvlUpdateString);

@@ -61,8 +61,8 @@ public class ALevelMulti : MonoBehaviour {
     /// </summary>
     private void CheckLevel()
 	{
-		int num = AMenu.levelInt;
-		if (num > 9)
+		int level = AMenu.levelInt;
+		if (level > 9)
 		{
 			panel_image.sprite = panel_violet;         
 			croix_image.sprite = croix_violet;         
@@ -70,7 +70,7 @@ public class ALevelMulti : MonoBehaviour {
 			play_image.color = violet;
 			level_integer.color = violet;
 		}
-		else if (num > 6)
+		else if (level > 6)
 		{
 			panel_image.sprite = panel_noir;
 			croix_image.sprite = croix_noir;
@@ -78,7 +78,7 @@ public class ALevelMulti : MonoBehaviour {
 			play_image.color = noir;
 			level_integer.color = noir;
 		}
-		else if (num > 3)
+		else if (level > 3)
 		{
 			panel_image.sprite = panel_rouge;
 			croix_image.sprite = croix_rouge;

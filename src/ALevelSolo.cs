@@ -53,8 +53,8 @@ public class ALevelSolo : MonoBehaviour {
 
     private void CheckLevel()
 	{
-		int integer = AMenu.levelInt;
-		if (integer > 9)
+		int level = AMenu.levelInt;
+		if (level > 9)
 		{
 			// ici les niveaux violets
 			panel_image.sprite = panel_violet;
@@ -65,7 +65,7 @@ public class ALevelSolo : MonoBehaviour {
 			play_image.color = violet;
 
 		}
-		else if (integer > 6)
+		else if (level > 6)
 		{
 			// ici les niveaux noirs
 			panel_image.sprite = panel_noir;
@@ -76,7 +76,7 @@ public class ALevelSolo : MonoBehaviour {
 			play_image.color = noir;
 
 		}
-		else if (integer > 3)
+		else if (level > 3)
 		{
 			// ici les niveaux rouges
 			panel_image.sprite = panel_rouge;
@@ -89,25 +89,25 @@ public class ALevelSolo : MonoBehaviour {
 
 		// Character levelInt-1 of "lvl_unblock" is "1" when the level is unlocked, so the string
 		// needs at least levelInt characters.
-		if (PlayerPrefs.GetString ("lvl_unblock").Substring((integer - 1),1) == "1") {
-			levelImage.sprite = levelSprite [integer - 1];
+		if (PlayerPrefs.GetString ("lvl_unblock").Substring((level - 1),1) == "1") {
+			levelImage.sprite = levelSprite [level - 1];
 
 			herosLvlUpdateString = PlayerPrefs.GetString ("heros_lvl_update");
 			// One digit per level picks the hero image row entry, so each level allows 10 hero
 			// stages at most, 0 to 9.
-			int updateActuelle = int.Parse (herosLvlUpdateString.Substring ((integer - 1), 1));
-			herosImage.sprite = herosSprites.rows [integer - 1].row [updateActuelle];
+			int updateActuelle = int.Parse (herosLvlUpdateString.Substring ((level - 1), 1));
+			herosImage.sprite = herosSprites.rows [level - 1].row [updateActuelle];
 
-			description.text = ZDataBase.level_solo_description [integer - 1];
-			string rrr = PlayerPrefs.GetString ("score" + AMenu.levelInt.ToString ());
+			description.text = ZDataBase.level_solo_description [level - 1];
+			string score_string = PlayerPrefs.GetString ("score" + AMenu.levelInt.ToString ());
 			// The record sits in the first four characters of the level's score string; int.Parse
 			// drops leading zeros, so "0042" shows as 42.
-			record.text = int.Parse(rrr.Substring (0, 4)).ToString();
+			record.text = int.Parse(score_string.Substring (0, 4)).ToString();
 		} else {
 			levelImage.sprite = point_interogation;
 			herosImage.sprite = point_interogation;
 
-			description.text = "TOU DIDN'T UNLOCKED THIS LEVEL ! \n MAKE A TOTAL OF <b>" + ZDataBase.score_to_reach[integer - 1] + "</b> POINTS TO UNLOCK IT." ;
+			description.text = "TOU DIDN'T UNLOCKED THIS LEVEL ! \n MAKE A TOTAL OF <b>" + ZDataBase.score_to_reach[level - 1] + "</b> POINTS TO UNLOCK IT." ;
 			description.fontSize = 49;
 			description.alignment = TextAnchor.MiddleCenter;
 			play_button.SetActive (false);

@@ -42,12 +42,12 @@ public class AStatsScore : MonoBehaviour {
 
         for ( int i = 0; i < 12; i++ )
         {
-            string bebe = PlayerPrefs.GetString ("score" + (i+1) + "" );
+            string score_string = PlayerPrefs.GetString ("score" + (i+1) + "" );
             // Reads the points from index 5 to the end, so every score string must hold points
             // after its dot or the parse fails.
-            string str = bebe.Substring(5);
-            int richard = int.Parse(str);
-            textArrayLevel[i].text = richard.ToString();
+            string str = score_string.Substring(5);
+            int points = int.Parse(str);
+            textArrayLevel[i].text = points.ToString();
 
             sommes = sommes + int.Parse (str); 
 

@@ -138,39 +138,39 @@ public class BLevel5 : MonoBehaviour       // Points d'interrogation
         //Copie la liste de sprites seul
         List<Sprite> spriteSave = new List<Sprite>(choix_sprite);
         //Choix des position des sprites dans les carrés associés 
-        var ma_variable = UnityEngine.Random.Range(0, 3);
-        print("Bonne réponse au carré : " + ma_variable);
+        var answer_square = UnityEngine.Random.Range(0, 3);
+        print("Bonne réponse au carré : " + answer_square);
         // The answer goes into one of the three squares; the other two get distinct other sprites,
         // so choix_sprite needs at least three entries.
-        switch (ma_variable)
+        switch (answer_square)
         {
             case 0:
                 carre_image[0].sprite = spriteSave[num_response];
                 spriteSave.RemoveAt(num_response);
                 // Picked after removing the answer, so a decoy can never equal it.
-                var tt = UnityEngine.Random.Range(0, spriteSave.Count);
-                carre_image[1].sprite = spriteSave[tt];
-                spriteSave.RemoveAt(tt);
-                tt = UnityEngine.Random.Range(0, spriteSave.Count);
-                carre_image[2].sprite = spriteSave[tt];
+                var decoy = UnityEngine.Random.Range(0, spriteSave.Count);
+                carre_image[1].sprite = spriteSave[decoy];
+                spriteSave.RemoveAt(decoy);
+                decoy = UnityEngine.Random.Range(0, spriteSave.Count);
+                carre_image[2].sprite = spriteSave[decoy];
                 break;
             case 1:
                 carre_image[1].sprite = spriteSave[num_response];
                 spriteSave.RemoveAt(num_response);
-                tt = UnityEngine.Random.Range(0, spriteSave.Count);
-                carre_image[0].sprite = spriteSave[tt];
-                spriteSave.RemoveAt(tt);
-                tt = UnityEngine.Random.Range(0, spriteSave.Count);
-                carre_image[2].sprite = spriteSave[tt];
+                decoy = UnityEngine.Random.Range(0, spriteSave.Count);
+                carre_image[0].sprite = spriteSave[decoy];
+                spriteSave.RemoveAt(decoy);
+                decoy = UnityEngine.Random.Range(0, spriteSave.Count);
+                carre_image[2].sprite = spriteSave[decoy];
                 break;
             case 2:
                 carre_image[2].sprite = spriteSave[num_response];
                 spriteSave.RemoveAt(num_response);
-                tt = UnityEngine.Random.Range(0, spriteSave.Count);
-                carre_image[1].sprite = spriteSave[tt];
-                spriteSave.RemoveAt(tt);
-                tt = UnityEngine.Random.Range(0, spriteSave.Count);
-                carre_image[0].sprite = spriteSave[tt];
+                decoy = UnityEngine.Random.Range(0, spriteSave.Count);
+                carre_image[1].sprite = spriteSave[decoy];
+                spriteSave.RemoveAt(decoy);
+                decoy = UnityEngine.Random.Range(0, spriteSave.Count);
+                carre_image[0].sprite = spriteSave[decoy];
                 break;
             default:
                 break;

@@ -41,10 +41,10 @@ public class BLevel8 : MonoBehaviour {
         score8 = 0;
         game8 = false;
         y = 0;
-        string update1_8 = PlayerPrefs.GetString("heros_lvl_update");
+        string lvl_shop = PlayerPrefs.GetString("heros_lvl_update");
         // Character 7 of the saved upgrade string is this game's hero level; the string must hold
         // at least 8 characters and that one must be a digit, or Substring or Parse throws here.
-        lvl = int.Parse(update1_8.Substring(7, 1));
+        lvl = int.Parse(lvl_shop.Substring(7, 1));
         // Level 3 swaps the roles of the two sprites: circles rest dark and light up light, so the
         // lighting branch in turn() mirrors this choice.
         switch (lvl)

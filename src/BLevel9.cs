@@ -223,10 +223,10 @@ public class BLevel9 : MonoBehaviour
 
     void Go() // bouton apres la ou les scenes de choix pour qu'il se lance
     {
-        string update1_9 = PlayerPrefs.GetString("heros_lvl_update"); // on recupere la chaine de characteres
+        string lvl_shop = PlayerPrefs.GetString("heros_lvl_update"); // on recupere la chaine de characteres
         // Character 8 of the upgrade string is this game's hero level; the string must hold at
         // least 9 characters.
-        lvl = int.Parse(update1_9.Substring(8, 1)); // on "selectionne" le caractere correspondant au feconde du heros
+        lvl = int.Parse(lvl_shop.Substring(8, 1)); // on "selectionne" le caractere correspondant au feconde du heros
         instArgent();
         Invoke("instantiateArgent", 0.1f);
         // Set after the first spawn, so a tap on it before this line would hit a null text.

@@ -75,7 +75,7 @@ public class MLevel2 : MonoBehaviour {
 		numTab = Random.Range(0, choixImage.Length);
 		numDiff = Random.Range(0, choixImage.Length);
 
-		Sprite different = choixImage[numTab];
+		Sprite matching = choixImage[numTab];
 		num = Random.Range(0, 2);
 
 
@@ -89,21 +89,21 @@ public class MLevel2 : MonoBehaviour {
 			numDiff--;
 		}
 
-		rondPrincipal.sprite = different;
+		rondPrincipal.sprite = matching;
 
 		// num chooses which side gets the matching picture, the same side for both players.
 		if (num == 0)
 		{
-			rondGauche1.sprite = different;
-			rondGauche2.sprite = different;
+			rondGauche1.sprite = matching;
+			rondGauche2.sprite = matching;
 			Sprite random = choixImage[numDiff];
 			rondDroite1.sprite = random;
 			rondDroite2.sprite = random;
 
 		}else if (num == 1)
 		{
-			rondDroite1.sprite = different;
-			rondDroite2.sprite = different;
+			rondDroite1.sprite = matching;
+			rondDroite2.sprite = matching;
 			Sprite random = choixImage[numDiff];
 			rondGauche1.sprite = random;
 			rondGauche2.sprite = random;

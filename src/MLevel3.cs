@@ -102,13 +102,13 @@ public class MLevel3 : MonoBehaviour {
 			{
 				horizontal = Random.Range (-2.8f, 2.8f);
 				vertical = Random.Range (-4.9f, 4.9f);
-				float p = player1.transform.position.x;
-				float o = player1.transform.position.y;
-				float py = player2.transform.position.x;
-				float oy = player2.transform.position.y;
+				float x1 = player1.transform.position.x;
+				float y1 = player1.transform.position.y;
+				float x2 = player2.transform.position.x;
+				float y2 = player2.transform.position.y;
 
-				dist1 = Mathf.Sqrt(Mathf.Pow(Mathf.Abs(horizontal- p),2) + Mathf.Pow(Mathf.Abs(vertical - o),2));
-				dist2 = Mathf.Sqrt(Mathf.Pow(Mathf.Abs(horizontal- py),2) + Mathf.Pow(Mathf.Abs(vertical - oy),2));
+				dist1 = Mathf.Sqrt(Mathf.Pow(Mathf.Abs(horizontal- x1),2) + Mathf.Pow(Mathf.Abs(vertical - y1),2));
+				dist2 = Mathf.Sqrt(Mathf.Pow(Mathf.Abs(horizontal- x2),2) + Mathf.Pow(Mathf.Abs(vertical - y2),2));
 			}
 			
 		}

@@ -90,14 +90,14 @@ public class MLevel5 : MonoBehaviour
         // Works on a copy so removals keep the three choices distinct without changing
         // choix_sprite; at least three sprites are needed.
         List<Sprite> choix = new List<Sprite>(choix_sprite);
-        int alea2 = Random.Range(0, 3);
+        int answer_square = Random.Range(0, 3);
 
-        print("Bonne réponse au carré : " + alea2);
+        print("Bonne réponse au carré : " + answer_square);
         int num;
 
-        // The right answer goes into slot alea2; the other two slots get random distinct sprites,
-        // the same on both players' rows.
-        switch (alea2)
+        // The right answer goes into slot answer_square; the other two slots get random distinct
+        // sprites, the same on both players' rows.
+        switch (answer_square)
         {
             case 0:
                 carre_image1[0].sprite = choix[num_response];
