@@ -25,7 +25,7 @@ public class AHeros : MonoBehaviour {
 
     public Animator anim;
 
-    public static int z;
+    public static int redraw;
 
     // Use this for initialization
     void Start () {
@@ -36,14 +36,14 @@ public class AHeros : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Another panel sets the static z to request a redraw; it is reset once this instance has
-	/// redrawn.
+	/// Another panel sets the static redraw to ask for a redraw; it is reset once this instance
+	/// has redrawn.
 	/// </summary>
 	void Update(){
 
-		if(z > 0){
+		if(redraw > 0){
 			CheckHeros();
-			z = 0;
+			redraw = 0;
 		}
 
 	}

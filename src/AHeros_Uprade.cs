@@ -221,12 +221,12 @@ public class AHeros_Uprade : MonoBehaviour {
 
 		print(herosLvlUpdateString);
 		PlayerPrefs.SetString("heros_lvl_update", herosLvlUpdateString);
-        // Redraws this panel from the saved value, and AHeros.z asks the hero list to redraw as
-        // well.
+        // Redraws this panel from the saved value, and AHeros.redraw asks the hero list to redraw
+        // as well.
         StartHeros();
 
 
-		AHeros.z = 1;
+		AHeros.redraw = 1;
 
         arrow.SetActive(false);
 

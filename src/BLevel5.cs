@@ -20,7 +20,7 @@ public class BLevel5 : MonoBehaviour       // Points d'interrogation
     int num_spawn;
     int num_response;
     int k;
-    int z;
+    int locker;
     int i;
     public static int score5;
     public static int lvl = 0;
@@ -50,18 +50,18 @@ public class BLevel5 : MonoBehaviour       // Points d'interrogation
                 break;
         }
         i = 0;
-        z = 0;
+        locker = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // z makes the first sequence start only once; later rounds start from onButton.
-        if (game5 && z == 0)
+        // locker makes the first sequence start only once; later rounds start from onButton.
+        if (game5 && locker == 0)
         {
             //Démarage du jeu
             StartCoroutine(ImageSpawn());
-            z++;
+            locker++;
         }
     }
     IEnumerator ImageSpawn()

@@ -15,7 +15,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
     //Valeur score
     public static float score6;
     public static bool game6 = false;
-    int f;
+    int locker;
     public GameObject[] tVehicules = new GameObject[6];
     /// <summary>
     /// Computed from the screen size in Start, so later resolution changes are ignored.
@@ -23,7 +23,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
     Rect rectangleLeft;
     Rect rectangleRight;
     private static int lvl;
-    private static int i = 0;
+    private static int lane = 0;
 
 
     private void Start()
@@ -62,11 +62,11 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
     {
         if (game6)
         {
-            // f makes spawning start only once per scene.
-            if (f == 0)
+            // locker makes spawning start only once per scene.
+            if (locker == 0)
             {
                 Go();
-                f++;
+                locker++;
             }
             //mouvement player
             switch (lvl)
@@ -139,9 +139,9 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
         GameObject voiture = null;
 
         //position aléatoir en x
-        i = UnityEngine.Random.Range(0, 4);
+        lane = UnityEngine.Random.Range(0, 4);
         //prendr un véhicule en asset aléatoir
-        if (i == 0)
+        if (lane == 0)
         {
             //variable pour instantierr le vehicules choisie aléatoirrement
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
@@ -152,7 +152,7 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
             //potition x et y du véhicule
             voiture.transform.position = new Vector3(-2.2f, 14.2f, 0f);
         }
-        if (i == 1)
+        if (lane == 1)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
             voiture = Instantiate(tVehicules[j]);
@@ -161,14 +161,14 @@ public class BLevel6 : MonoBehaviour       // Evite des véhicule en bougeant su
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             voiture.transform.position = new Vector3(-0.7f, 14.2f, 0f);
         }
-        if (i == 2)
+        if (lane == 2)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
             voiture = Instantiate(tVehicules[j]);
             voiture.transform.SetParent(GameObject.Find("Canvas").transform, false);
             voiture.transform.position = new Vector3(0.7f, 14.2f, 0f);
         }
-        if (i == 3)
+        if (lane == 3)
         {
             int j = UnityEngine.Random.Range(0, tVehicules.Length);
             voiture = Instantiate(tVehicules[j]);

@@ -20,7 +20,7 @@ public class BLevel8 : MonoBehaviour {
     public Sprite rondSymboleClair;
     private string suite;
     public int lvl;
-    private int y = 0;
+    private int locker = 0;
     private int current_lap;
     private int nb_repetition;
     private int nb_current_rep;
@@ -40,7 +40,7 @@ public class BLevel8 : MonoBehaviour {
 
         score8 = 0;
         game8 = false;
-        y = 0;
+        locker = 0;
         string lvl_shop = PlayerPrefs.GetString("heros_lvl_update");
         // Character 7 of the saved upgrade string is this game's hero level; the string must hold
         // at least 8 characters and that one must be a digit, or Substring or Parse throws here.
@@ -94,11 +94,11 @@ public class BLevel8 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// y guarantees Go runs once per scene, even though game8 stays true across many frames.
-		if (y == 0 && game8 == true)
+		// locker guarantees Go runs once per scene, even though game8 stays true across many frames.
+		if (locker == 0 && game8 == true)
         {
             Go();
-            y++;
+            locker++;
         }
 	}
 

@@ -17,28 +17,28 @@ public class BLevel9 : MonoBehaviour
     public static bool game9 = false;
     public static int lvl;
     public static Text texteScoreS = null;
-    private int l = 0;
+    private int locker = 0;
     /// <summary>
     /// Gravity scale shared by all spawns, raised by 0.005 per spawn and capped at 0.8.
     /// </summary>
-    private float i = 0.1f;
+    private float gravity = 0.1f;
 
     // Use this for initialization
     void Start()
     {
         score9 = 0;
         game9 = false;
-        l = 0;
+        locker = 0;
 
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (game9 == true && l == 0)
+        if (game9 == true && locker == 0)
         {
             Go();
-            l++;
+            locker++;
         }
 
     }
@@ -47,20 +47,20 @@ public class BLevel9 : MonoBehaviour
         int whichInst = Random.Range(0, instObjet.Length);
         GameObject instObject = Instantiate(instObjet[whichInst]);
         instObject.transform.SetParent(GameObject.Find("Canvas").transform, false);
-        // Raises i and applies it in one step, so the first object falls at 0.105.
-        instObject.GetComponent<Rigidbody2D>().gravityScale = i += 0.005f;
+        // Raises gravity and applies it in one step, so the first object falls at 0.105.
+        instObject.GetComponent<Rigidbody2D>().gravityScale = gravity += 0.005f;
 
 
         // Each gravity band enforces a floor on the spawn delay, lowering it by 0.001 per spawn
         // down to that floor; levels 0–2 share floors from 0.45 to 0.15, level 3 uses 0.6 to 0.2.
         if (lvl == 0 || lvl == 1 || lvl == 2)
         {
-            if (i >= 0.8)
+            if (gravity >= 0.8)
             {
-                i = 0.8f;
+                gravity = 0.8f;
             }
 
-            if (i >= 0.15 && i <= 0.2)
+            if (gravity >= 0.15 && gravity <= 0.2)
             {
                 delai = delai - 0.001f;
 
@@ -70,7 +70,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.2 && i <= 0.3)
+            if (gravity >= 0.2 && gravity <= 0.3)
             {
                 delai = delai - 0.001f;
 
@@ -80,7 +80,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.3 && i <= 0.5)
+            if (gravity >= 0.3 && gravity <= 0.5)
             {
                 delai = delai - 0.001f;
 
@@ -90,7 +90,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.5 && i <= 0.7)
+            if (gravity >= 0.5 && gravity <= 0.7)
             {
                 delai = delai - 0.001f;
 
@@ -100,7 +100,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.7 && i <= 0.8)
+            if (gravity >= 0.7 && gravity <= 0.8)
             {
                 delai = delai - 0.001f;
 
@@ -113,12 +113,12 @@ public class BLevel9 : MonoBehaviour
         
         if(lvl == 3)
         {
-            if (i >= 0.8)
+            if (gravity >= 0.8)
             {
-                i = 0.8f;
+                gravity = 0.8f;
             }
 
-            if (i >= 0.15 && i <= 0.2)
+            if (gravity >= 0.15 && gravity <= 0.2)
             {
                 delai = delai - 0.001f;
 
@@ -128,7 +128,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.2 && i <= 0.3)
+            if (gravity >= 0.2 && gravity <= 0.3)
             {
                 delai = delai - 0.001f;
 
@@ -138,7 +138,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.3 && i <= 0.5)
+            if (gravity >= 0.3 && gravity <= 0.5)
             {
                 delai = delai - 0.001f;
 
@@ -148,7 +148,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.5 && i <= 0.7)
+            if (gravity >= 0.5 && gravity <= 0.7)
             {
                 delai = delai - 0.001f;
 
@@ -158,7 +158,7 @@ public class BLevel9 : MonoBehaviour
                 }
             }
 
-            if (i >= 0.7 && i <= 0.8)
+            if (gravity >= 0.7 && gravity <= 0.8)
             {
                 delai = delai - 0.001f;
 

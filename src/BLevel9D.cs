@@ -5,22 +5,22 @@ using UnityEngine;
 /// </summary>
 public class BLevel9D : MonoBehaviour
 {
-    private int i;
+    private int locker;
     public GameObject starter;
 
     private void Start()
     {
-        i = 0;
+        locker = 0;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.layer == 8 && i == 0)
+        if (collision.gameObject.layer == 8 && locker == 0)
         {
             starter.SetActive(true);
             starter.gameObject.GetComponent<Animator>().SetTrigger("end");
             BLevel9.game9 = false;
-            // i makes the end animation fire only once even if more objects land.
-            i++;
+            // locker makes the end animation fire only once even if more objects land.
+            locker++;
            
         }
     }

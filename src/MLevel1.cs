@@ -32,22 +32,22 @@ public class MLevel1 : MonoBehaviour {
 	}
 	
 
-	private int i;
+	private int locker;
 	void Update () {
 		if (gameM1)
 		{
 			time1.text = Mathf.Round(end_float - Time.time).ToString();
 			time2.text = Mathf.Round(end_float - Time.time).ToString();
 
-			// i lets the end screen fire only once even though Update keeps running.
-			if (end_float < Time.time && i == 0)
+			// locker lets the end screen fire only once even though Update keeps running.
+			if (end_float < Time.time && locker == 0)
 			{
 				text.SetActive(true);
 				text.gameObject.GetComponent<Animator>().SetTrigger("end");
 				gameM1 = false;
 				time1.text = "0";
 				time2.text = "0";
-				i++;
+				locker++;
 			}
 
 		}

@@ -52,15 +52,15 @@ public class MLevel2 : MonoBehaviour {
 	private int numDiff;
 	private int numTab;
 
-	private int o;
+	private int locker;
 	void Update () {
 
 		
-		// o makes the first picture round start only once; later rounds are started by Lag.
-		if (gameM2 && o == 0)
+		// locker makes the first picture round start only once; later rounds are started by Lag.
+		if (gameM2 && locker == 0)
 		{
 			imageChoix();
-			o++;
+			locker++;
 		}
 		
 

@@ -17,7 +17,7 @@ public class MLevel4 : MonoBehaviour
     private static float end_time;
     public static bool gameM4;
 
-    private int l;
+    private int step;
 
     void Start()
     {
@@ -25,21 +25,21 @@ public class MLevel4 : MonoBehaviour
         gameM4_pl1 = true;
         gameM4_pl2 = true;
         gameM4 = false;
-        l = 0;
+        step = 0;
     }
     void Update()
     {
 
-        // Runs once after both players have stopped, since l is 1 only between the start and the
+        // Runs once after both players have stopped, since step is 1 only between the start and the
         // end steps.
-        if (gameM4_pl1 == false && gameM4_pl2 == false && l == 1)
+        if (gameM4_pl1 == false && gameM4_pl2 == false && step == 1)
         {
             gameM4 = false;
             // Color components are clamped to 0..1, so 255 gives opaque white.
             time1.color = new Color(255, 255, 255, 255);
             time2.color = new Color(255, 255, 255, 255);
             StartCoroutine(StayOnTime());
-            l++;
+            step++;
         }
         if (gameM4)
         {
@@ -54,12 +54,12 @@ public class MLevel4 : MonoBehaviour
 
             // On the first running frame the countdown starts at ten seconds, so end_time is fixed
             // only once the game begins.
-            if (l == 0)
+            if (step == 0)
             {
                 anim_time1.SetTrigger("start1");
                 anim_time2.SetTrigger("start1");
                 end_time = Time.time + 10;
-                l++;
+                step++;
             }
         }
     }

@@ -19,7 +19,7 @@ public class MLevel5 : MonoBehaviour
     public List<Sprite> choix_sprite = new List<Sprite>();
 
     private int num_spawn, num_response;
-    private int k, z;
+    private int k, locker;
     private int i;
 
 
@@ -38,17 +38,17 @@ public class MLevel5 : MonoBehaviour
         scoreM5_2 = 0;
         gameM5 = false;
         i = 0;
-        z = 0;
+        locker = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // z keeps the first spawn to a single coroutine once LaunchTime has set gameM5.
-        if (gameM5 && z == 0)
+        // locker keeps the first spawn to a single coroutine once LaunchTime has set gameM5.
+        if (gameM5 && locker == 0)
         {
             StartCoroutine(ImageSpawn());
-            z++;
+            locker++;
         }
 
     }

@@ -19,7 +19,7 @@ public class MLevel8 : MonoBehaviour
     public static int scoreM8_1, scoreM8_2;
     public static bool gameM8;
 
-    private int y, current_lap, nb_repetition, nb_current_rep1, nb_current_rep2, nb_lap;
+    private int locker, current_lap, nb_repetition, nb_current_rep1, nb_current_rep2, nb_lap;
 
     public float alea_nb_rep, temps_arret, temps_fonce;
     public Text score_text1, score_text2;
@@ -41,7 +41,7 @@ public class MLevel8 : MonoBehaviour
         gameM8 = false;
         answer_1 = true;
         answer_2 = true;
-        y = 0;
+        locker = 0;
         alea_nb_rep = 1;
         temps_fonce = 0.8f;
         temps_arret = 0.2f;
@@ -52,12 +52,12 @@ public class MLevel8 : MonoBehaviour
 void Update()
     {
 
-        // y keeps the first turn to one start after LaunchTime.
-        if (y == 0 && gameM8)
+        // locker keeps the first turn to one start after LaunchTime.
+        if (locker == 0 && gameM8)
         {
             StartCoroutine(turn());
             anwser_time = false;
-            y++; 
+            locker++; 
         }
 
         

@@ -199,11 +199,11 @@ public class MenuTests : Host
         Assert.False(heros.upgradeArrow[1].activeSelf);
         Assert.Same(heros.point_interogationImage, heros.herosImage[2].sprite);
         PlayerPrefs.SetString("heros_lvl_update", "200000000000");
-        AHeros.z = 1;
+        AHeros.redraw = 1;
         UnityPlayer.Frame();
         Assert.Same(heros.yellowStar, heros.starsArray.rows[0].row[1].sprite);
         Assert.False(heros.upgradeArrow[0].activeSelf);
-        Assert.Equal(0, AHeros.z);
+        Assert.Equal(0, AHeros.redraw);
 
         heros.UpradeHeros(Button("3"));
         UnityPlayer.Frame();
