@@ -91,7 +91,7 @@ public class ALevelMulti : MonoBehaviour {
         // construction" panel with "?" as its number.
         if (acess_multi == true && AMenu.levelInt <= level_max)
         {
-            if (AMenu.levelInt == 12)
+            if (AMenu.levelInt == MAX_LEVEL)
             {
                 description.text = "DOESN'T EXIST IN MULTI MODE ... SORRY !"; 
                 levelImage.sprite = levelSprite[AMenu.levelInt - 1];
@@ -136,8 +136,8 @@ public class ALevelMulti : MonoBehaviour {
 	/// </summary>
 	public void Play()
 	{
-		SceneManager.LoadScene(AMenu.levelInt + 12);
-		ZGameManager.level_played = AMenu.levelInt + 12;
+		SceneManager.LoadScene(AMenu.levelInt + MAX_LEVEL);
+		ZGameManager.level_played = AMenu.levelInt + MAX_LEVEL;
 	}
 
 
