@@ -38,8 +38,6 @@ public class AHeros_Uprade : MonoBehaviour {
 
 	public Animator anim;
 
-    private GameObject arrow;
-
 	private GameObject spawn_panel;
 	private GameObject canvas;
 
@@ -52,7 +50,6 @@ public class AHeros_Uprade : MonoBehaviour {
 	void Start () {
 
         StartHeros();
-        arrow =  AMenu.arrow_menu;
         canvas = GameObject.Find("Canvas");
 
     }
@@ -228,20 +225,10 @@ public class AHeros_Uprade : MonoBehaviour {
 
 		AHeros.redraw = 1;
 
-        arrow.SetActive(false);
-
         ///check new arrow si besoin
 
-        string lvl_update = PlayerPrefs.GetString("heros_lvl_update");
-        string level_heros_max = PlayerPrefs.GetString("heros_lvl_max");
-        string unlock = PlayerPrefs.GetString("lvl_unblock");
-
         // The menu arrow comes back if any unlocked hero can still be upgraded.
-        for(int k=0; k<12; k++){
-            if(unlock.Substring(k, 1) == "1" &&         int.Parse(level_heros_max.Substring(k, 1)) > int.Parse(lvl_update.Substring(k, 1))){
-                arrow.SetActive(true);
-            }
-        }
+        AMenu.CheckArrow();
 
 
 	}

@@ -37,17 +37,8 @@ public class AMenu : MonoBehaviour {
             }
         }
 
-        // The arrow shows when an unlocked hero's star cap is above its stars.
         arrow_menu = arrow;
-        arrow.SetActive(false);
-        string lvl_update = PlayerPrefs.GetString("heros_lvl_update");
-        string level_heros_max = PlayerPrefs.GetString("heros_lvl_max");
-        string unlock = PlayerPrefs.GetString("lvl_unblock");
-        for (int k = 0; k < 12; k++) {
-            if (unlock.Substring(k, 1) == "1" && int.Parse(level_heros_max.Substring(k, 1)) > int.Parse(lvl_update.Substring(k, 1))) {
-                arrow.SetActive(true);
-            }
-        }
+        CheckArrow();
 
         GameObject.Find("TotalPoints1").GetComponent<Text>().text = PlayerPrefs.GetInt("total_points_max").ToString();
 
@@ -79,6 +70,21 @@ public class AMenu : MonoBehaviour {
 
     public void OptionsPanel() {
         Instant(options_panel);
+    }
+
+    /// <summary>
+    /// The arrow shows when an unlocked hero's star cap is above its stars.
+    /// </summary>
+    public static void CheckArrow() {
+        arrow_menu.SetActive(false);
+        string lvl_update = PlayerPrefs.GetString("heros_lvl_update");
+        string level_heros_max = PlayerPrefs.GetString("heros_lvl_max");
+        string unlock = PlayerPrefs.GetString("lvl_unblock");
+        for (int k = 0; k < 12; k++) {
+            if (unlock.Substring(k, 1) == "1" && int.Parse(level_heros_max.Substring(k, 1)) > int.Parse(lvl_update.Substring(k, 1))) {
+                arrow_menu.SetActive(true);
+            }
+        }
     }
 
     private void Instant(GameObject panel) {
